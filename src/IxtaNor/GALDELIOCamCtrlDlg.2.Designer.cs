@@ -1,0 +1,668 @@
+namespace IxtaNor
+{
+    using System;
+    using System.Runtime.InteropServices;
+    using System.Windows.Forms;
+
+    public partial class GALDELIOCamCtrlDlg : GALDELIO.Core.UI.Common.CoreResources.Forms.CProBaseForm
+    {
+        static GALDELIOCamCtrlDlg()
+        {
+            m_strMirrRot = new string[] { "IT_ROTATE_0", "IT_MIRROR_VERTICAL", "IT_MIRROR_HORIZONTAL", "IT_ROTATE_90", "IT_ROTATE_180", "IT_ROTATE_270", "IT_ROTATE_90_MIRROR_VERTICAL", "IT_ROTATE_90_MIRROR_HORIZONTAL" };
+        }
+
+        private void OnLoad(object sender, System.EventArgs e)
+        {
+            this.m_comboBoxMirrorRotate.Items.Clear();
+            this.m_comboBoxMirrorRotate.Items.AddRange(new object[] { m_strMirrRot[0], m_strMirrRot[1], m_strMirrRot[2], m_strMirrRot[3], m_strMirrRot[4], m_strMirrRot[5], m_strMirrRot[6], m_strMirrRot[7] });
+            this.m_comboBoxMirrorRotate.Update();
+        }
+
+        private void Gain_Scroll(object sender, EventArgs e)
+        {
+            decimal i = (decimal) this.m_trackbarGain.Value;
+            this.m_numUpDownGain.Value = i;
+        }
+
+        private void Brightness_Scroll(object sender, EventArgs e)
+        {
+            decimal i = (decimal) this.m_trackbarBrightness.Value;
+            this.m_numUpDownBrightness.Value = i;
+        }
+
+        private void Contrast_Scroll(object sender, EventArgs e)
+        {
+            decimal i = (decimal) this.m_trackBarContrast.Value;
+            this.m_numUpDownContrast.Value = i;
+        }
+
+        private void Exposure_Scroll(object sender, EventArgs e)
+        {
+            decimal i = (decimal) this.m_trackBarExposure.Value;
+            this.m_numUpDownExposure.Value = i;
+        }
+
+        private void WhiteBalance_Scroll(object sender, EventArgs e)
+        {
+            decimal i = (decimal) this.m_trackBarWhiteBalance.Value;
+            this.m_numUpDownWhiteBalance.Value = i;
+        }
+
+        private void BacklighComp_Scroll(object sender, EventArgs e)
+        {
+            decimal i = (decimal) this.m_trackBarBacklightComp.Value;
+            this.m_numUpDownBacklightComp.Value = i;
+        }
+
+        private void Sharpness_Scroll(object sender, EventArgs e)
+        {
+            decimal i = (decimal) this.m_trackBarSharpness.Value;
+            this.m_numUpDownSharpness.Value = i;
+        }
+
+        private void GammaCorr_Scroll(object sender, EventArgs e)
+        {
+            decimal i = (decimal) this.m_trackBarGammaCorr.Value;
+            this.m_numUpDownGammaCorr.Value = i;
+        }
+
+        private void NumUpDownGain_ValueChanged(object sender, EventArgs e)
+        {
+            int i = decimal.ToInt32(this.m_numUpDownGain.Value);
+            if ((this.m_bUpdateCamParams && (this.m_pAnalogGrabberSettings != null)))
+            {
+                this.m_pAnalogGrabberSettings.ADGain = i;
+            }
+            this.m_trackbarGain.Value = i;
+        }
+
+        private void NumUpDownBrightness_ValueChanged(object sender, EventArgs e)
+        {
+            int i = decimal.ToInt32(this.m_numUpDownBrightness.Value);
+            if ((this.m_bUpdateCamParams && (this.m_pAnalogGrabberSettings != null)))
+            {
+                this.m_pAnalogGrabberSettings.ADOffset = i;
+            }
+            this.m_trackbarBrightness.Value = i;
+        }
+
+        private void NumUpDownContrast_ValueChanged(object sender, EventArgs e)
+        {
+            int i = decimal.ToInt32(this.m_numUpDownContrast.Value);
+            if (this.m_bUpdateCamParams)
+            {
+                this.m_pImgChain.SetContrast(i);
+            }
+            this.m_trackBarContrast.Value = i;
+        }
+
+        private void NumUpDownExposure_ValueChanged(object sender, EventArgs e)
+        {
+            bool flag;
+            int i = decimal.ToInt32(this.m_numUpDownExposure.Value);
+            if (this.m_bUpdateCamParams)
+            {
+                if (this.m_checkBoxExposureAuto.CheckState == CheckState.Checked)
+                {
+                    flag = true;
+                }
+                else
+                {
+                    flag = false;
+                }
+                this.m_pImgChain.SetExposure(i, flag);
+            }
+            this.m_trackBarExposure.Value = i;
+        }
+
+        private void NumUpDownWhiteBalance_ValueChanged(object sender, EventArgs e)
+        {
+            bool flag;
+            int i = decimal.ToInt32(this.m_numUpDownWhiteBalance.Value);
+            if (this.m_bUpdateCamParams)
+            {
+                if (this.m_checkBoxWhiteBalanceAuto.CheckState == CheckState.Checked)
+                {
+                    flag = true;
+                }
+                else
+                {
+                    flag = false;
+                }
+                this.m_pImgChain.SetWhiteBalance(i, flag);
+            }
+            this.m_trackBarWhiteBalance.Value = i;
+        }
+
+        private void NumUpDownBacklightComp_ValueChanged(object sender, EventArgs e)
+        {
+            bool flag;
+            bool flag2;
+            int i = decimal.ToInt32(this.m_numUpDownBacklightComp.Value);
+            if (this.m_bUpdateCamParams)
+            {
+                if (this.m_checkBoxBacklightCompEnabled.CheckState == CheckState.Checked)
+                {
+                    flag2 = true;
+                }
+                else
+                {
+                    flag2 = false;
+                }
+                if (this.m_checkBoxBacklightCompAuto.CheckState == CheckState.Checked)
+                {
+                    flag = true;
+                }
+                else
+                {
+                    flag = false;
+                }
+                this.m_pImgChain.SetBacklightCompOffset(i, flag, flag2);
+            }
+            this.m_trackBarBacklightComp.Value = i;
+        }
+
+        private void NumUpDownShaprness_ValueChanged(object sender, EventArgs e)
+        {
+            int i = decimal.ToInt32(this.m_numUpDownSharpness.Value);
+            if (this.m_bUpdateCamParams)
+            {
+                this.m_pImgChain.SetSharpness(i);
+            }
+            this.m_trackBarSharpness.Value = i;
+        }
+
+        private void NumUpDownGammaCorr_ValueChanged(object sender, EventArgs e)
+        {
+            int i = decimal.ToInt32(this.m_numUpDownGammaCorr.Value);
+            if (this.m_bUpdateCamParams)
+            {
+                this.m_pImgChain.SetGammaCorr(i);
+            }
+            this.m_trackBarGammaCorr.Value = i;
+        }
+
+        private void CheckBoxExposureAuto_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                bool flag;
+                if (this.m_checkBoxExposureAuto.CheckState == CheckState.Checked)
+                {
+                    flag = true;
+                }
+                else
+                {
+                    flag = false;
+                }
+                decimal num = this.m_numUpDownExposure.Value;
+                this.m_pImgChain.SetExposure(decimal.ToInt32(num), flag);
+            }
+        }
+
+        private void CheckBoxWhiteBalanceAuto_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                bool flag;
+                if (this.m_checkBoxWhiteBalanceAuto.CheckState == CheckState.Checked)
+                {
+                    flag = true;
+                }
+                else
+                {
+                    flag = false;
+                }
+                decimal num = this.m_numUpDownWhiteBalance.Value;
+                this.m_pImgChain.SetWhiteBalance(decimal.ToInt32(num), flag);
+            }
+        }
+
+        private void CheckBoxBacklightCompAuto_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                bool flag;
+                bool flag2;
+                if (this.m_checkBoxBacklightCompEnabled.CheckState == CheckState.Checked)
+                {
+                    flag2 = true;
+                }
+                else
+                {
+                    flag2 = false;
+                }
+                if (this.m_checkBoxBacklightCompAuto.CheckState == CheckState.Checked)
+                {
+                    flag = true;
+                }
+                else
+                {
+                    flag = false;
+                }
+                decimal num = this.m_numUpDownBacklightComp.Value;
+                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(num), flag, flag2);
+            }
+        }
+
+        private void CheckBoxBacklightCompEnabled_CheckedChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                bool flag;
+                bool flag2;
+                if (this.m_checkBoxBacklightCompEnabled.CheckState == CheckState.Checked)
+                {
+                    flag2 = true;
+                }
+                else
+                {
+                    flag2 = false;
+                }
+                if (this.m_checkBoxBacklightCompAuto.CheckState == CheckState.Checked)
+                {
+                    flag = true;
+                }
+                else
+                {
+                    flag = false;
+                }
+                decimal num = this.m_numUpDownBacklightComp.Value;
+                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(num), flag, flag2);
+            }
+        }
+
+        private void NumUpDownFramerate_ValueChanged(object sender, EventArgs e)
+        {
+            if ((this.m_bUpdateCamParams && !Module1.cv))
+            {
+                double d;
+                double num = decimal.ToDouble(this.m_numUpDownFramerate.Value);
+                this.m_pImgChain.SetFps(num);
+                d = -1;
+                this.m_pImgChain.GetFps(ref d);
+                if (Math.Abs((double) (d - num)) > 0.1)
+                {
+                    Module1.cv = true;
+                    decimal num3 = new decimal(d);
+                    this.m_numUpDownFramerate.Value = num3;
+                    Module1.cv = false;
+                }
+            }
+        }
+
+        private void NumUpDownAperture_ValueChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                decimal num = this.m_numUpDownAperture.Value;
+                this.m_pImgChain.SetAperture(decimal.ToDouble(num));
+            }
+        }
+
+        private void NumUpDownLighting_ValueChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                decimal num = this.m_numUpDownLighting.Value;
+                this.m_pImgChain.raise_SetLightingRequest(decimal.ToDouble(num));
+            }
+        }
+
+        private void NumUpDownDigitalGain_ValueChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                decimal num = this.m_numUpDownDigitalGain.Value;
+                this.m_pImgChain.SetDigitalGain(decimal.ToInt32(num));
+            }
+        }
+
+        private void SetRGBGain()
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                LPKFIPBase.IPRGB irgb;
+                decimal num;
+                decimal num2;
+                decimal num3;
+                irgb = new LPKFIPBase.IPRGB();
+                num = this.m_numUpDownGainRed.Value;
+                irgb.red = decimal.ToInt32(num);
+                num2 = this.m_numUpDownGainGreen.Value;
+                irgb.green = decimal.ToInt32(num2);
+                num3 = this.m_numUpDownGainBlue.Value;
+                irgb.blue = decimal.ToInt32(num3);
+                this.m_pImgChain.SetGainRGB(irgb);
+            }
+        }
+
+        private void NumUpDownGainRed_ValueChanged(object sender, EventArgs e)
+        {
+            this.SetRGBGain();
+        }
+
+        private void NumUpDownGainGreen_ValueChanged(object sender, EventArgs e)
+        {
+            this.SetRGBGain();
+        }
+
+        private void NumUpDownGainBlue_ValueChanged(object sender, EventArgs e)
+        {
+            this.SetRGBGain();
+        }
+
+        private void NumUpDownROIOffsX_ValueChanged(object sender, EventArgs e)
+        {
+            decimal num;
+            int num2 = 0;
+            int num3 = 0;
+            int num4 = 0;
+            int num5 = 0;
+            if (this.m_bUpdateCamParams)
+            {
+                this.m_pImgChain.GetROI(ref num2, ref num3, ref num4, ref num5);
+                num = this.m_numUpDownROIOffsX.Value;
+                this.m_pImgChain.SetROI(decimal.ToInt32(num), num3, num4, num5);
+            }
+        }
+
+        private void NumUpDownROIOffsY_ValueChanged(object sender, EventArgs e)
+        {
+            decimal num;
+            int num2 = 0;
+            int num3 = 0;
+            int num4 = 0;
+            int num5 = 0;
+            if (this.m_bUpdateCamParams)
+            {
+                this.m_pImgChain.GetROI(ref num3, ref num4, ref num2, ref num5);
+                num = this.m_numUpDownROIOffsY.Value;
+                this.m_pImgChain.SetROI(num3, decimal.ToInt32(num), num2, num5);
+            }
+        }
+
+        private void NumUpDownROISizeX_ValueChanged(object sender, EventArgs e)
+        {
+            decimal num;
+            int num2 = 0;
+            int num3 = 0;
+            int num4 = 0;
+            int num5 = 0;
+            if (this.m_bUpdateCamParams)
+            {
+                this.m_pImgChain.GetROI(ref num3, ref num4, ref num2, ref num5);
+                num = this.m_numUpDownROISizeX.Value;
+                this.m_pImgChain.SetROI(num3, num4, decimal.ToInt32(num), num5);
+            }
+        }
+
+        private void NumUpDownROISizeY_ValueChanged(object sender, EventArgs e)
+        {
+            decimal num;
+            int num2 = 0;
+            int num3 = 0;
+            int num4 = 0;
+            int num5 = 0;
+            if (this.m_bUpdateCamParams)
+            {
+                this.m_pImgChain.GetROI(ref num3, ref num4, ref num5, ref num2);
+                num = this.m_numUpDownROISizeY.Value;
+                this.m_pImgChain.SetROI(num3, num4, num5, decimal.ToInt32(num));
+            }
+        }
+
+        private void ComboBoxAcqMode_SelChangedCommited(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                int selectedIndex = this.m_comboBoxAcqMode.SelectedIndex;
+                this.m_pImgChain.LockAccess();
+                this.m_pImgChain.SetAcqMode(selectedIndex);
+                this.m_pImgChain.ReleaseAccess();
+            }
+        }
+
+        private void ComboBoxMirrorRotate_SelChangedCommited(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                this.m_pImgChain.MirrorAndRotate = this.m_comboBoxMirrorRotate.SelectedIndex;
+            }
+        }
+
+        private void ComboBoxParamSets_SelChangedCommited(object sender, EventArgs e)
+        {
+            this.SetCamParamSetComboBoxEntry(this.m_comboBoxParamSet.SelectedIndex);
+        }
+
+        private void ButtonAddParamSet_Click(object sender, EventArgs e)
+        {
+            string param_set_name = null;
+            int num2;
+            LPKFIPBase.CImgChainParams act_img_chain_params = null;
+            NewCamParamSetDlg dlg = null;
+            dlg = new NewCamParamSetDlg();
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                param_set_name = dlg.m_textBoxParamSetName.Text;
+                num2 = -1;
+                act_img_chain_params = null;
+                if (!string.IsNullOrEmpty(this.m_pParamSets.ActKey))
+                {
+                    act_img_chain_params = this.m_pParamSets.get_ParamClass(this.m_pParamSets.ActKey);
+                    if (act_img_chain_params != null)
+                    {
+                        num2 = this.m_pParamSets.AddParamSet(param_set_name, act_img_chain_params);
+                    }
+                }
+                if (num2 != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
+                {
+                    num2 = this.m_pParamSets.AddDefaultParamSet(param_set_name);
+                }
+                if (num2 == LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
+                {
+                    this.m_comboBoxParamSet.Items.Add(param_set_name);
+                    this.m_comboBoxParamSet.SelectedIndex = this.m_comboBoxParamSet.FindStringExact(param_set_name);
+                    this.SetCamParamSetComboBoxEntry(this.m_comboBoxParamSet.SelectedIndex);
+                }
+                else
+                {
+                    MessageBox.Show("Camera parameter set is already existing!");
+                }
+            }
+        }
+
+        private void ButtonLoadParamSet_Click(object sender, EventArgs e)
+        {
+            int item;
+            string key = null;
+            NewCamParamSetDlg dlg = null;
+            dlg = new NewCamParamSetDlg();
+            if (dlg.ShowDialog() == DialogResult.OK)
+            {
+                key = dlg.m_textBoxParamSetName.Text;
+                item = this.m_pParamSets.LoadParams(key);
+                if (item != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
+                {
+                    MessageBox.Show("Loading camera parameter set failed!");
+                }
+                else
+                {
+                    item = this.m_comboBoxParamSet.FindStringExact(key);
+                    if (item < 0)
+                    {
+                        this.m_comboBoxParamSet.Items.Add(key);
+                    }
+                    this.m_comboBoxParamSet.SelectedIndex = this.m_comboBoxParamSet.FindStringExact(key);
+                    this.SetCamParamSetComboBoxEntry(this.m_comboBoxParamSet.SelectedIndex);
+                }
+            }
+        }
+
+        private void ButtonSaveParamSet_Click(object sender, EventArgs e)
+        {
+            this.m_pParamSets.SaveParams(this.m_comboBoxParamSet.SelectedItem.ToString());
+        }
+
+        private void ButtonSaveAllParamSets_Click(object sender, EventArgs e)
+        {
+            this.m_pParamSets.SaveAllParams();
+        }
+
+        private void ButtonLoadAllParamSets_Click(object sender, EventArgs e)
+        {
+            string param_set_name = null;
+            this.m_comboBoxParamSet.Items.Clear();
+            this.m_comboBoxParamSet.Update();
+            this.m_pParamSets.RemoveAllParams();
+            int deserialized_ps_count = 0;
+            param_set_name = this.m_pParamSets.InitializeParamSets(ref deserialized_ps_count);
+            if ((deserialized_ps_count >= 0) && (param_set_name != null))
+            {
+                this.UpdateCamControls();
+            }
+            else
+            {
+                MessageBox.Show("Reloading parameter sets failed!");
+            }
+        }
+
+        private void TextBoxCalibAngle_TextChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                double result = 0f;
+                LPKFIPBase.TCalibData calibrationData;
+                double num = result;
+                if (double.TryParse(this.m_textBoxCalibAngle.Text, out result))
+                {
+                    calibrationData = this.m_pImgCalib.CalibrationData;
+                    calibrationData.fAngle = result;
+                    this.m_pImgCalib.SetCalibrationData(calibrationData);
+                }
+                else
+                {
+                    this.m_textBoxCalibAngle.Text = string.Format("{0:f}", 0);
+                }
+            }
+        }
+
+        private void TextBoxCalibFactorX_TextChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                double result = 0f;
+                LPKFIPBase.TCalibData calibrationData;
+                double num = result;
+                if (double.TryParse(this.m_textBoxCalibX.Text, out result))
+                {
+                    if (result >= 1E-09)
+                    {
+                        calibrationData = this.m_pImgCalib.CalibrationData;
+                        calibrationData.fFactorX = result;
+                        this.m_pImgCalib.SetCalibrationData(calibrationData);
+                    }
+                    else
+                    {
+                        this.m_textBoxCalibX.Text = string.Format("{0:f}", (decimal) 1.0E-09);
+                    }
+                }
+                else
+                {
+                    this.m_textBoxCalibX.Text = string.Format("{0:f}", (decimal) 1.0);
+                }
+            }
+        }
+
+        private void TextBoxCalibFactorY_TextChanged(object sender, EventArgs e)
+        {
+            if (this.m_bUpdateCamParams)
+            {
+                double result = 0f;
+                LPKFIPBase.TCalibData calibrationData;
+                double num = result;
+                if (double.TryParse(this.m_textBoxCalibY.Text, out result))
+                {
+                    if (result >= 1E-09)
+                    {
+                        calibrationData = this.m_pImgCalib.CalibrationData;
+                        calibrationData.fFactorY = result;
+                        this.m_pImgCalib.SetCalibrationData(calibrationData);
+                    }
+                    else
+                    {
+                        this.m_textBoxCalibY.Text = string.Format("{0:f}", (decimal) 1.0E-09);
+                    }
+                }
+                else
+                {
+                    this.m_textBoxCalibY.Text = string.Format("{0:f}", (decimal) 1.0);
+                }
+            }
+        }
+
+        private void numUpDownCalibDistX_ValueChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void numUpDownCalibDistY_ValueChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void numUpDownCalibCountX_ValueChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void numUpDownCalibCountY_ValueChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void numUpDownAngleOffset_ValueChanged(object sender, EventArgs e)
+        {
+        }
+
+        private void SelectDSCam__()
+        {
+            LPKFIPBase.IDirectShowCamInfo info;
+            LPKFIPBase.IImagingPlugin grabberPlugin;
+            info = null;
+            grabberPlugin = null;
+            grabberPlugin = this.m_pImgChain as LPKFIPBase.IImagingPlugin;
+            info = grabberPlugin.GetInterface(typeof(LPKFIPBase.IDirectShowCamInfo)) as LPKFIPBase.IDirectShowCamInfo;
+            if (info != null)
+            {
+                info.OpenCamSelectDlg(this);
+            }
+        }
+
+        private void buttonSelectDSCam_Click(object sender, EventArgs e)
+        {
+            this.SelectDSCam__();
+        }
+
+        private void buttonClose_Click(object sender, EventArgs e)
+        {
+            base.Hide();
+        }
+
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    this.DisposeComponents();
+                }
+                finally
+                {
+                    base.Dispose(true);
+                }
+            }
+            else
+            {
+                base.Dispose(false);
+            }
+        }
+    }
+}
