@@ -22,7 +22,29 @@ public partial class CCamParamSet : IDisposable
             return value.Read(defVal, ref ret);
         }
     }
+    /// <summary>
+    /// Writes val through the strategy under strKey, the counterpart of GetValue.
+    /// </summary>
+    private bool SetValue(ValueType val, string strKey, PersistStrategyBase strat)
+    {
+        using (PersistParam value = new PersistParam(strKey, strat))
+        {
+            return value.Write(val);
+        }
+    }
     #region construction/deconstruction
+    /// <summary>
+    /// A set holding pParams, persisted in section strSection of the XML file strFileName under
+    /// the root element strRoot.
+    /// </summary>
+    public CCamParamSet(string strFileName, string strSection, string strRoot, ValueType pParams)
+    {
+        IntPtr nullptr = new IntPtr(0);
+        m_lock = nullptr;
+        m_persistCamParamsXml = new XmlPersistStrategy(strFileName, strSection, strRoot);
+        m_ParamsCam = pParams;
+    }
+
     /// <summary>
     /// Both paths dispose the parameter block if it is disposable, so finalisation releases it too.
     /// </summary>
@@ -55,6 +77,19 @@ public partial class CCamParamSet : IDisposable
         Unlock();
     }
     #region member functions
+    /// <summary>
+    /// Reads the block from the file; when its section is missing or unreadable the block becomes
+    /// pDef. Returns true when it was read.
+    /// </summary>
+    public bool Load(ValueType pDef)
+    {
+        bool bRet = false;
+        Lock();
+        m_ParamsCam = GetValue(@"dummy", m_persistCamParamsXml, pDef, ref bRet);
+        Unlock();
+        return bRet;
+    }
+
     public void GetParamSet(ref LPKFIPBase.TImgChainParams pParamsCam)
     {
         Lock();

@@ -2,8 +2,8 @@ using System;
 using LPKFIPBase;
 
     /// <summary>
-    /// Settings-dialog holder for a camera driven through a native control object. It shows no
-    /// dialog and releases nothing; it only keeps the pointer it was given.
+    /// Settings-dialog holder for a camera driven through a native control object, which shows
+    /// its own dialog. It releases nothing; it only keeps the pointer it was given.
     /// </summary>
     unsafe class GALDELIOCamCtrlSettingsDlg_ThirdParty : ICamCtrlSettingsDlg, IDisposable
     {
@@ -54,6 +54,16 @@ using LPKFIPBase;
         #endregion constructor ... destructor
 
         #region public methods
+
+        /// <summary>
+        /// Asks the camera control to show its own settings dialog
+        /// </summary>
+        public virtual void OpenSettingsDlg(object ParentWindow)
+        {
+            Lock();
+            NativeHal.CameraControlShowSettingsDlg(m_poCameraControl);
+            Unlock();
+        }
 
         public virtual void CloseSettingsDlg()
         {

@@ -88,6 +88,71 @@ class GALDELIODirectShowCamInfo : IDirectShowCamInfo, IDisposable {
         }
     }
 
+    /// <summary>
+    /// Friendly name of the selected camera, "" when none is selected
+    /// </summary>
+    public virtual unsafe string ActFriendlyName {
+        get {
+            Lock();
+            string strName = NativeHal.DSGetActFriendlyName(m_poGrabber);
+            Unlock();
+            return strName;
+        }
+    }
+
+    /// <summary>
+    /// Number of attached cameras
+    /// </summary>
+    public virtual unsafe int CameraCount {
+        get {
+            Lock();
+            int nCount = NativeHal.DSGetCameraCount(m_poGrabber);
+            Unlock();
+            return nCount;
+        }
+    }
+
+    /// <summary>
+    /// Friendly name of camera nIdx, null outside the range
+    /// </summary>
+    public virtual unsafe string get_FriendlyName(int nIdx) {
+        Lock();
+        string strName = NativeHal.DSGetFriendlyName(m_poGrabber, nIdx);
+        Unlock();
+        return strName;
+    }
+
+    /// <summary>
+    /// True when this image chain holds a camera
+    /// </summary>
+    public virtual unsafe bool IsCamSelected() {
+        Lock();
+        bool bSelected = NativeHal.DSIsCamSelected(m_poGrabber);
+        Unlock();
+        return bSelected;
+    }
+
+    /// <summary>
+    /// Selects camera nIdx for this image chain; a camera held by another image chain or an index
+    /// out of range gives an error code
+    /// </summary>
+    public virtual unsafe int SelectCam(int nIdx) {
+        Lock();
+        int nHalRet = NativeHal.DSSelectCam(m_poGrabber, nIdx);
+        Unlock();
+        return GALDELIOImgChain.CamCtrlError(nHalRet);
+    }
+
+    /// <summary>
+    /// Releases the selected camera
+    /// </summary>
+    public virtual unsafe int DeSelectCam() {
+        Lock();
+        int nHalRet = NativeHal.DSDeSelectCam(m_poGrabber);
+        Unlock();
+        return GALDELIOImgChain.CamCtrlError(nHalRet);
+    }
+
     public virtual void SetCamCtrlSettingsDlg(ICamCtrlSettingsDlg pCamCtrlSettingsDlg) {
         IxtaNor.GALDELIOSelectDSCamDlg pDlg = m_pDlg as IxtaNor.GALDELIOSelectDSCamDlg;
         if (pDlg != null) {

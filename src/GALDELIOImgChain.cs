@@ -2045,6 +2045,34 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
             return nRet;
         }
+        set
+        {
+            if (!IsInitialized())
+            {
+                raise_OnImgChainError(
+                    GenerateErrorCont(IImgChainErrors.CAMCTRL_NOT_INITIALIZED));
+                return;
+            }
+
+            CLPKFPreProcImage* ppImage;
+            int nHalRet = NativeHal.HAL_NOT_SUPPORTED;
+            Lock();
+
+            ppImage = NativeHal.GrabberGetPreProcImage(m_poGrabber);
+
+            if (ppImage != null)
+                nHalRet = NativeHal.PreProcSetMirrorAndRotate(ppImage, value);
+
+            Unlock();
+
+            if (nHalRet != NativeHal.HAL_NOERR)
+            {
+                raise_OnImgChainError(GenerateErrorCont(CamCtrlError(nHalRet)));
+                return;
+            }
+
+            WriteActCamParams((ref TImgChainParams tParams) => tParams.nMirrorAndRotate = value);
+        }
     }
 
 
@@ -2225,9 +2253,15 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
         SetMyChannelIfNotActive();
 
+        //  a signal left from an earlier frame must not stand for this snap
+        m_evSnapReadyHAL.Reset();
         nRet = NativeHal.GrabberSnapAsync(m_poGrabber, false);
 
         Unlock();
+
+        //  the waiter thread raises OnSnapReady when the HAL signals the frame
+        if (nRet == NativeHal.HAL_NOERR)
+            m_oSingleSnapWaitThread.Start(true, (uint)CalcSnapTimeout(), true, null);
 
         return nRet;
     }
@@ -2322,6 +2356,15 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
             _OnSnapNAndIntegrateReady_event =
                 (IImgAcquisition.SnapReady)Delegate.Remove(_OnSnapNAndIntegrateReady_event, value);
         }
+    }
+
+    protected virtual void raise_OnSnapNAndIntegrateReady(IntPtr pImg, int nWidth, int nHeight, int nBytesPerPixel,
+                                                          IImgAcquisition.EImgChainColorMode eColorMode, IErrorContainer pErrCont)
+    {
+        IImgAcquisition.SnapReady tmp = _OnSnapNAndIntegrateReady_event;
+
+        if (tmp != null)
+            tmp(pImg, nWidth, nHeight, nBytesPerPixel, eColorMode, pErrCont);
     }
 
 
@@ -2632,9 +2675,8 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
             }
 
 
-            // OnAcqStateChanged is raised only if the HAL still reports acquisition running after
-            // the stop.
-            if (ContinousAcqRuns)
+            // OnAcqStateChanged is raised once the HAL reports that acquisition no longer runs.
+            if (!ContinousAcqRuns)
             {
                 //  Raise the state Changed function
                 raise_OnAcqStateChanged(IImgAcquisition.EAcqState.ACQ_FREE);

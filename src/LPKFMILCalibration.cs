@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 
 using LPKFIPBase;
 using GALDELIOImg;
+using ValmeVan;
 
 internal class LPKFMILCalibration : IImgCalibration, IDisposable
 {
@@ -19,6 +20,8 @@ internal class LPKFMILCalibration : IImgCalibration, IDisposable
     #region "Values"
 
     private unsafe CLPKFMILImgAcqIF * m_pMilImgAcq;
+
+    private TCalibData m_tCalibData;
     
     #endregion
 
@@ -108,6 +111,84 @@ internal class LPKFMILCalibration : IImgCalibration, IDisposable
         {
             handler(ref value0);
         }
+    }
+
+    /// <summary>
+    /// Returns a copy taken under the lock.
+    /// </summary>
+    public virtual TCalibData CalibrationData
+    {
+        get
+        {
+            TCalibData tData;
+            Lock();
+            tData = m_tCalibData;
+            Unlock();
+            return tData;
+        }
+    }
+
+    /// <summary>
+    /// Stores tData under the lock; listeners fire outside it, and only when the value changed.
+    /// </summary>
+    public virtual void SetCalibrationData(TCalibData tData)
+    {
+        bool bIsChanged;
+
+        Lock();
+        bIsChanged = !m_tCalibData.Equals(tData);
+        m_tCalibData = tData;
+        Unlock();
+
+        if (bIsChanged)
+        {
+            raise_OnCalibrationChanged(ref tData);
+        }
+    }
+
+    /// <summary>
+    /// Grabs an image of the calibration plate from the chain of pObj (a
+    /// GALDELIOCalibInputParameter), lets the MIL calibration compute factors and angle from its
+    /// grid, and stores the result. Returns CAMCTRL_NOERR or a CAMCTRL_ error.
+    /// </summary>
+    public virtual unsafe int Calibrate(ref TCalibData tData, object pObj)
+    {
+        GALDELIOCalibInputParameter pInputParam = pObj as GALDELIOCalibInputParameter;
+        BACalibInputData tNativeInput;
+        TCalibData tResult = CalibrationData;
+        int nHalRet;
+
+        if (pInputParam == null || pInputParam.m_pImgChain == null)
+        {
+            return IImgChainErrors.CAMCTRL_INVALID_PARAMETER;
+        }
+
+        // The lock must not be held while grabbing: the chain's snap thread needs it.
+        using (GALDELIOImage tImage = GrabNewImage(pInputParam.m_pImgChain, 10000))
+        {
+            if (tImage == null)
+            {
+                return IImgChainErrors.CAMCTRL_ERROR_ACCESS;
+            }
+
+            GALDELIOParamHelpers.CopyToNative(pInputParam.m_tCalibInput, &tNativeInput, sizeof(BACalibInputData));
+
+            Lock();
+            nHalRet = NativeHal.MILCalibrate(m_pMilImgAcq, (byte*)tImage.ImgBuffer.ToPointer(), tImage.Width, tImage.Height,
+                                             &tNativeInput, &tResult.fFactorX, &tResult.fFactorY, &tResult.fAngle);
+            Unlock();
+        }
+
+        if (nHalRet != NativeHal.HAL_NOERR)
+        {
+            return GALDELIOImgChain.CamCtrlError(nHalRet);
+        }
+
+        tResult.fAngleOffset = tNativeInput.fAngleOffset;
+        tData = tResult;
+        SetCalibrationData(tResult);
+
+        return IImgChainErrors.CAMCTRL_NOERR;
     }
 
     /// <summary>

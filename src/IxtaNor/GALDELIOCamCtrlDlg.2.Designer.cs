@@ -622,6 +622,28 @@ namespace IxtaNor
         {
         }
 
+        private void m_btnCalibrate_Click(object sender, EventArgs e)
+        {
+            int nRet;
+            BACalibInputData tCalibInput = new BACalibInputData();
+            LPKFIPBase.TCalibData tCalibData = this.m_pImgCalib.CalibrationData;
+
+            tCalibInput.fGridDistX = decimal.ToDouble(this.numUpDownCalibDistX.Value);
+            tCalibInput.fGridDistY = decimal.ToDouble(this.numUpDownCalibDistY.Value);
+            tCalibInput.nMarkCountX = decimal.ToInt32(this.numUpDownCalibCountX.Value);
+            tCalibInput.nMarkCountY = decimal.ToInt32(this.numUpDownCalibCountY.Value);
+            tCalibInput.fAngleOffset = decimal.ToDouble(this.numUpDownAngleOffset.Value);
+
+            nRet = this.m_pImgCalib.Calibrate(ref tCalibData, new GALDELIOCalibInputParameter(this.m_pImgChain, tCalibInput));
+            if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
+            {
+                this.SendError(new LPKFIPBase.CErrorContainer(new LPKFIPBase.CError(
+                    LPKFIPBase.IImgChainErrors.get_Description(nRet), LPKFIPBase.IError.ELevel.LEVEL_ERROR, nRet,
+                    "GALDELIOCamCtrlDlg", DateTime.Now, 0, ".\\GALDELIOCamCtrlDlg.cs")));
+            }
+            this.UpdateCamControls();
+        }
+
         private void SelectDSCam__()
         {
             LPKFIPBase.IDirectShowCamInfo info;

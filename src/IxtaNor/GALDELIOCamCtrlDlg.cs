@@ -3,7 +3,6 @@ using System;
 using System.ComponentModel;
 using System.Windows.Forms;
 
-using GALDELIOImage;
 
 namespace IxtaNor
 {
@@ -415,9 +414,9 @@ namespace IxtaNor
 		/// </summary>
 		private void					SendError(LPKFIPBase.IErrorContainer pErrCont)
 		{
-            IxtaNor.GALDELIOImgChain pGALDELIOImgChain = null;
+            global::GALDELIOImgChain pGALDELIOImgChain = null;
 
-            pGALDELIOImgChain = m_pImgChain as IxtaNor.GALDELIOImgChain;
+            pGALDELIOImgChain = m_pImgChain as global::GALDELIOImgChain;
 
             if (pGALDELIOImgChain != null)
                 pGALDELIOImgChain.SendError(pErrCont);

@@ -125,7 +125,7 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
         // still refreshed.
         if (res != IImgChainErrors.CAMCTRL_NOERR) {
             CError pError = new CError("Cannot select USB camera {0} for image chain {1}. Some cameras can be selected only for one image chain.",
-                    IError.ELevel.LEV_ERROR, res, IImgChainErrors.IMGGRAB_INVALID_OPERATION.ToString(), DateTime.Now, 68, ".\\GALDELIOSelectDSCamDlg.cpp");
+                    IError.ELevel.LEVEL_ERROR, res, IImgChainErrors.IMGGRAB_INVALID_OPERATION.ToString(), DateTime.Now, 68, ".\\GALDELIOSelectDSCamDlg.cpp");
             this.SendError(new CErrorContainer(pError));
         }
 
@@ -212,7 +212,7 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
             this.buttonDeSelect.Padding = new System.Windows.Forms.Padding(1);
             this.buttonDeSelect.PrimaryButton = false;
             this.buttonDeSelect.Size = new System.Drawing.Size(120, 29);
-            this.buttonDeSelect.SizePolicy = GALDELIO.Core.UI.Common.CoreResources.Controls.CProButtonStdWidth.Width120;
+            this.buttonDeSelect.SizePolicy = GALDELIO.Core.UI.Common.CoreResources.Controls.CProButtonStdWidth.ProButtonStdWidth120Pixel;
             this.buttonDeSelect.TabIndex = 6;
             this.buttonDeSelect.Text = "BTN_SELECT";
             this.buttonDeSelect.theTextRendering = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -235,7 +235,7 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
             this.buttonSelect.Padding = new System.Windows.Forms.Padding(1);
             this.buttonSelect.PrimaryButton = false;
             this.buttonSelect.Size = new System.Drawing.Size(120, 29);
-            this.buttonSelect.SizePolicy = GALDELIO.Core.UI.Common.CoreResources.Controls.CProButtonStdWidth.Width120;
+            this.buttonSelect.SizePolicy = GALDELIO.Core.UI.Common.CoreResources.Controls.CProButtonStdWidth.ProButtonStdWidth120Pixel;
             this.buttonSelect.TabIndex = 7;
             this.buttonSelect.Text = "BTN_UNSELECT";
             this.buttonSelect.theTextRendering = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
@@ -325,7 +325,7 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
             this.buttonClose.Padding = new System.Windows.Forms.Padding(1);
             this.buttonClose.PrimaryButton = false;
             this.buttonClose.Size = new System.Drawing.Size(160, 29);
-            this.buttonClose.SizePolicy = GALDELIO.Core.UI.Common.CoreResources.Controls.CProButtonStdWidth.Width160;
+            this.buttonClose.SizePolicy = GALDELIO.Core.UI.Common.CoreResources.Controls.CProButtonStdWidth.ProButtonStdWidth160Pixel;
             this.buttonClose.TabIndex = 10;
             this.buttonClose.Text = "BTN_CLOSE";
             this.buttonClose.theTextRendering = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;

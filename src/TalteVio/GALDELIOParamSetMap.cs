@@ -237,6 +237,50 @@ namespace TalteVio
             Unlock();
         }
 
+        /// <summary>
+        /// Creates the set of strKey, persisted in its own section of the parameter file, and adds
+        /// it. With bLoad the set is read from the file first and added only when it is found
+        /// there. Returns false when it is not found or the key exists.
+        /// </summary>
+        public bool MakeAndAddParamSet(string strKey, ValueType pParams, bool bLoad)
+        {
+            bool bRetVal = true;
+            CCamParamSet pCamParamSet = new CCamParamSet(MakeParamFileName(), MakeSectionName(strKey), m_strRoot, pParams);
+
+            if (bLoad)
+            {
+                bRetVal = pCamParamSet.Load(pParams);
+            }
+            if (bRetVal)
+            {
+                bRetVal = m_pLFParamMap.AddParamSet(strKey, pCamParamSet);
+            }
+            return bRetVal;
+        }
+
+        /// <summary>
+        /// The section holding the set of strKey: the section base name, '_' and the key encoded
+        /// as an XML name (a key may hold spaces).
+        /// </summary>
+        string MakeSectionName(string strKey)
+        {
+            return m_strSectionBaseName + "_" + XmlConvert.EncodeLocalName(strKey);
+        }
+
+        /// <summary>
+        /// The key of the set held in section strSection, null for a section of another map.
+        /// </summary>
+        public string GetKeyOfSection(string strSection)
+        {
+            string strPrefix = m_strSectionBaseName + "_";
+
+            if (!strSection.StartsWith(strPrefix, StringComparison.Ordinal))
+            {
+                return null;
+            }
+            return XmlConvert.DecodeName(strSection.Substring(strPrefix.Length));
+        }
+
         #endregion
     }
 }
@@ -378,12 +422,47 @@ namespace TalteVio
         #region member functions
 
         /// <summary>
-        /// Always reports failure through bRet and returns defVal unchanged.
+        /// Reads this strategy's section back with the serializer that Save writes it with. bRet
+        /// is true only when the section was read; otherwise defVal is returned unchanged.
         /// </summary>
         public override ValueType Load(string strKey, ValueType defVal, int nSizeData, ref bool bRet)
         {
+            XmlDocument objDoc = null;
+            XmlNode dataNode = null;
+            XmlSerializer objSerial = null;
+            ValueType retVal = defVal;
+
             bRet = false;
-            return defVal;
+
+            try
+            {
+                if (!File.Exists(m_strFileName)) return defVal;
+
+                objDoc = new XmlDocument();
+                objDoc.Load(m_strFileName);
+
+                // Only a file with this strategy's root holds its sections.
+                if (String.Compare(objDoc.DocumentElement.Name, this.m_strXmlRoot) != 0) return defVal;
+
+                dataNode = objDoc.DocumentElement.SelectSingleNode(this.m_strSection + "/*");
+                if (dataNode == null) return defVal;
+
+                objSerial = new XmlSerializer(typeof(LPKFIPBase.TImgChainParams));
+                objSerial.UnknownNode += new XmlNodeEventHandler(UnkownXmlNodeHandler);
+                objSerial.UnknownAttribute += new XmlAttributeEventHandler(UnkownXmlAttributeHandler);
+
+                using (XmlNodeReader objReader = new XmlNodeReader(dataNode))
+                {
+                    retVal = (ValueType)objSerial.Deserialize(objReader);
+                }
+                bRet = true;
+            }
+            catch (Exception)
+            {
+                // An unreadable file or section leaves bRet false and defVal in place.
+                retVal = defVal;
+            }
+            return retVal;
         }
 
         /// <summary>
@@ -596,6 +675,22 @@ namespace TalteVio
             Unlock();
             return true;
         }
+        /// <summary>
+        /// Replaces the block of the set of strKey; false when the key is absent.
+        /// </summary>
+        public virtual bool SetParamSetValues(string strKey, ValueType pParams)
+        {
+            bool ret = false;
+            Lock();
+            if (m_mapParams.ContainsKey(strKey))
+            {
+                m_mapParams[strKey].ParamSetRef = pParams;
+                ret = true;
+            }
+            Unlock();
+            return ret;
+        }
+
         /// <summary>
         /// Keys are never replaced: a duplicate key returns false and keeps the existing set.
         /// </summary>
@@ -886,4 +981,75 @@ partial class GALDELIOAnalogGrabberSettings : LPKFIPBase.IAnalogGrabberSettings,
             m_lock.LPKFICUnlock();
         }
 
+        #region IAnalogGrabberSettings
+
+        public virtual bool ADGainSupported
+        {
+            get { int nValue = 0; return GetADValue(NativeHal.ECamParam.CP_ADGAIN, ref nValue) == NativeHal.HAL_NOERR; }
+        }
+
+        /// <summary>
+        /// AD gain of the grabber (0 where unsupported); a new value is also written into the
+        /// active parameter set as nGainMaster
+        /// </summary>
+        public virtual int ADGain
+        {
+            get { int nValue = 0; GetADValue(NativeHal.ECamParam.CP_ADGAIN, ref nValue); return nValue; }
+            set
+            {
+                if (SetADValue(NativeHal.ECamParam.CP_ADGAIN, value) == NativeHal.HAL_NOERR)
+                    WriteActParams(pParams => pParams.ParamSet.nGainMaster = value);
+            }
+        }
+
+        public virtual bool ADOffsetSupported
+        {
+            get { int nValue = 0; return GetADValue(NativeHal.ECamParam.CP_ADOFFSET, ref nValue) == NativeHal.HAL_NOERR; }
+        }
+
+        /// <summary>
+        /// AD offset of the grabber (0 where unsupported); a new value is also written into the
+        /// active parameter set as nBrightness
+        /// </summary>
+        public virtual int ADOffset
+        {
+            get { int nValue = 0; GetADValue(NativeHal.ECamParam.CP_ADOFFSET, ref nValue); return nValue; }
+            set
+            {
+                if (SetADValue(NativeHal.ECamParam.CP_ADOFFSET, value) == NativeHal.HAL_NOERR)
+                    WriteActParams(pParams => pParams.ParamSet.nBrightness = value);
+            }
+        }
+
+        unsafe int GetADValue(NativeHal.ECamParam eParam, ref int nValue)
+        {
+            double fValue = 0;
+            bool bAuto = false;
+            Lock();
+            int nHalRet = NativeHal.CameraControlGetParam(m_poCameraControl, eParam, &fValue, &bAuto);
+            Unlock();
+            if (nHalRet == NativeHal.HAL_NOERR) nValue = (int)fValue;
+            return nHalRet;
+        }
+
+        unsafe int SetADValue(NativeHal.ECamParam eParam, int nValue)
+        {
+            Lock();
+            int nHalRet = NativeHal.CameraControlSetParam(m_poCameraControl, eParam, nValue, false);
+            Unlock();
+            return nHalRet;
+        }
+
+        /// <summary>
+        /// Read, modify, write back the active parameter set
+        /// </summary>
+        void WriteActParams(Action<LPKFIPBase.CImgChainParams> pChange)
+        {
+            string strKey = m_pParamSets.ActKey;
+            LPKFIPBase.CImgChainParams pParams = m_pParamSets[strKey];
+            pChange(pParams);
+            m_pParamSets[strKey] = pParams;
+        }
+
+        #endregion
     }
