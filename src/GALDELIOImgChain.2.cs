@@ -902,6 +902,13 @@ public unsafe partial class GALDELIOImgChain
         {
             int nRet;
 
+            if (!IsInitialized())
+            {
+                raise_OnImgChainError(
+                    GenerateErrorCont(IImgChainErrors.CAMCTRL_NOT_INITIALIZED));
+                return -1;
+            }
+
             Lock();
             nRet = NativeHal.CameraControlGetChannel(m_poCameraControl);
             Unlock();
@@ -915,6 +922,13 @@ public unsafe partial class GALDELIOImgChain
     /// </summary>
     public virtual void SetMyChannelIfNotActive()
     {
+        if (!IsInitialized())
+        {
+            raise_OnImgChainError(
+                GenerateErrorCont(IImgChainErrors.CAMCTRL_NOT_INITIALIZED));
+            return;
+        }
+
         Lock();
 
         if (NativeHal.GrabberGetActiveChannel(m_poGrabber) != MyChannel)

@@ -65,6 +65,7 @@ public class AcquisitionTests
         using (TestChain t = new TestChain("MainCamera"))
         {
             ManualResetEvent evReady = new ManualResetEvent(false);
+            ManualResetEvent evSecondStarted = new ManualResetEvent(false);
             byte[] abIntegrated = null;
             IErrorContainer pBusy = null;
 
@@ -80,12 +81,14 @@ public class AcquisitionTests
             t.Chain.OnSnapNAndIntegrateReady += (pImg, nWidth, nHeight, nBpp, eMode, pErrs) =>
             {
                 abIntegrated = Copy(pImg, nWidth * nHeight * nBpp);
+                evSecondStarted.WaitOne(10000);
                 evReady.Set();
             };
             t.Chain.OnSnapReady += (pImg, nWidth, nHeight, nBpp, eMode, pErrs) => pBusy = pErrs;
 
             t.Chain.StartSnapNAndIntegrate(4, false);
             t.Chain.StartSnapNAndIntegrate(4, false);
+            evSecondStarted.Set();
 
             Assert.True(evReady.WaitOne(10000));
             Assert.Equal(IImgChainErrors.IMGGRAB_ERROR_BUSY, pBusy.Single().ErrCode);
@@ -143,13 +146,13 @@ public class AcquisitionTests
         {
             IFileGrabControl pFileGrab = t.Get<IFileGrabControl>();
 
-            pFileGrab.LoadIntervall = 400;
-            Assert.Equal(400u, pFileGrab.LoadIntervall);
+            pFileGrab.LoadIntervall = 1000;
+            Assert.Equal(1000u, pFileGrab.LoadIntervall);
 
             t.Chain.StartContinousAcq();
-            Thread.Sleep(1000);
+            Thread.Sleep(1500);
             t.Chain.StopContinousAcq();
-            Assert.InRange(t.Chain.LastFrameNumber, 1u, 3u);
+            Assert.InRange(t.Chain.LastFrameNumber, 1u, 2u);
         }
     }
 }
