@@ -246,8 +246,8 @@ public static unsafe class NativeHal
 
     #region device side
 
-    /// <summary>Device side: the camera of the named image chain is unplugged. Its acquisition
-    /// stops and the grabber's error callback is called with fault code 31.</summary>
+    /// <summary>Device side: the camera of the named image chain is unplugged. It delivers no more
+    /// frames and the grabber's error callback is called with fault code 31.</summary>
     public static int DeviceUnplug(string strImgChainName) { return SimSystem.Unplug(strImgChainName); }
 
     #endregion

@@ -329,6 +329,7 @@ public sealed unsafe class SimCamera
             {
                 if (!m_stop) Monitor.Wait(this, IsFileGrabber ? (int)Math.Min(m_loadInterval, int.MaxValue) : Period());
                 if (m_stop) return;
+                if (m_unplugged) continue;
                 next = m_startNext;
             }
             next?.Set();
@@ -387,13 +388,16 @@ public sealed unsafe class SimCamera
     /// <summary>Resets the frame-drop count</summary>
     public void ResetFrameDrop() { lock (this) m_drops = 0; }
 
-    /// <summary>Device side: the camera is unplugged and its acquisition stops. Gives the registered
-    /// error callback's function pointer (IntPtr.Zero when none) for the caller to call.</summary>
+    /// <summary>Device side: the camera is unplugged and delivers no more frames; a running acquisition
+    /// is left to the caller's stop. Gives the registered error callback's function pointer (IntPtr.Zero
+    /// when none) for the caller to call.</summary>
     internal IntPtr Disconnect()
     {
-        lock (this) m_unplugged = true;
-        StopContinuous();
-        lock (this) return m_grabCb == null ? IntPtr.Zero : m_grabCb->m_pfnError;
+        lock (this)
+        {
+            m_unplugged = true;
+            return m_grabCb == null ? IntPtr.Zero : m_grabCb->m_pfnError;
+        }
     }
 
     #endregion

@@ -176,7 +176,7 @@ public static unsafe class SimSystem
 
     #endregion
 
-    /// <summary>Device side: the camera of the named image chain is unplugged; its acquisition stops
+    /// <summary>Device side: the camera of the named image chain is unplugged; it delivers no more frames
     /// and the grabber's error callback is called (fault code 31). HAL_OUT_OF_RANGE for an unknown name.</summary>
     public static int Unplug(string strName)
     {
