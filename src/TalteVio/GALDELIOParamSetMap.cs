@@ -983,9 +983,17 @@ partial class GALDELIOAnalogGrabberSettings : LPKFIPBase.IAnalogGrabberSettings,
 
         #region IAnalogGrabberSettings
 
+        /// <summary>
+        /// True when the grabber answers the AD gain parameter
+        /// </summary>
         public virtual bool ADGainSupported
         {
-            get { int nValue = 0; return GetADValue(NativeHal.ECamParam.CP_ADGAIN, ref nValue) == NativeHal.HAL_NOERR; }
+            get
+            {
+                int nValue = 0;
+
+                return GetADValue(NativeHal.ECamParam.CP_ADGAIN, ref nValue) == NativeHal.HAL_NOERR;
+            }
         }
 
         /// <summary>
@@ -994,17 +1002,39 @@ partial class GALDELIOAnalogGrabberSettings : LPKFIPBase.IAnalogGrabberSettings,
         /// </summary>
         public virtual int ADGain
         {
-            get { int nValue = 0; GetADValue(NativeHal.ECamParam.CP_ADGAIN, ref nValue); return nValue; }
+            get
+            {
+                int nValue = 0;
+
+                GetADValue(NativeHal.ECamParam.CP_ADGAIN, ref nValue);
+                return nValue;
+            }
             set
             {
+                string strKey;
+                LPKFIPBase.CImgChainParams pParams;
+
                 if (SetADValue(NativeHal.ECamParam.CP_ADGAIN, value) == NativeHal.HAL_NOERR)
-                    WriteActParams(pParams => pParams.ParamSet.nGainMaster = value);
+                {
+                    strKey = m_pParamSets.ActKey;
+                    pParams = m_pParamSets[strKey];
+                    pParams.ParamSet.nGainMaster = value;
+                    m_pParamSets[strKey] = pParams;
+                }
             }
         }
 
+        /// <summary>
+        /// True when the grabber answers the AD offset parameter
+        /// </summary>
         public virtual bool ADOffsetSupported
         {
-            get { int nValue = 0; return GetADValue(NativeHal.ECamParam.CP_ADOFFSET, ref nValue) == NativeHal.HAL_NOERR; }
+            get
+            {
+                int nValue = 0;
+
+                return GetADValue(NativeHal.ECamParam.CP_ADOFFSET, ref nValue) == NativeHal.HAL_NOERR;
+            }
         }
 
         /// <summary>
@@ -1013,42 +1043,59 @@ partial class GALDELIOAnalogGrabberSettings : LPKFIPBase.IAnalogGrabberSettings,
         /// </summary>
         public virtual int ADOffset
         {
-            get { int nValue = 0; GetADValue(NativeHal.ECamParam.CP_ADOFFSET, ref nValue); return nValue; }
+            get
+            {
+                int nValue = 0;
+
+                GetADValue(NativeHal.ECamParam.CP_ADOFFSET, ref nValue);
+                return nValue;
+            }
             set
             {
+                string strKey;
+                LPKFIPBase.CImgChainParams pParams;
+
                 if (SetADValue(NativeHal.ECamParam.CP_ADOFFSET, value) == NativeHal.HAL_NOERR)
-                    WriteActParams(pParams => pParams.ParamSet.nBrightness = value);
+                {
+                    strKey = m_pParamSets.ActKey;
+                    pParams = m_pParamSets[strKey];
+                    pParams.ParamSet.nBrightness = value;
+                    m_pParamSets[strKey] = pParams;
+                }
             }
         }
 
+        /// <summary>
+        /// Reads eParam from the camera control into nValue; nValue stays unchanged unless
+        /// HAL_NOERR is returned
+        /// </summary>
         unsafe int GetADValue(NativeHal.ECamParam eParam, ref int nValue)
         {
             double fValue = 0;
             bool bAuto = false;
-            Lock();
-            int nHalRet = NativeHal.CameraControlGetParam(m_poCameraControl, eParam, &fValue, &bAuto);
-            Unlock();
-            if (nHalRet == NativeHal.HAL_NOERR) nValue = (int)fValue;
-            return nHalRet;
-        }
+            int nHalRet;
 
-        unsafe int SetADValue(NativeHal.ECamParam eParam, int nValue)
-        {
             Lock();
-            int nHalRet = NativeHal.CameraControlSetParam(m_poCameraControl, eParam, nValue, false);
+            nHalRet = NativeHal.CameraControlGetParam(m_poCameraControl, eParam, &fValue, &bAuto);
             Unlock();
+            if (nHalRet == NativeHal.HAL_NOERR)
+            {
+                nValue = (int)fValue;
+            }
             return nHalRet;
         }
 
         /// <summary>
-        /// Read, modify, write back the active parameter set
+        /// Writes nValue to eParam of the camera control (auto mode off)
         /// </summary>
-        void WriteActParams(Action<LPKFIPBase.CImgChainParams> pChange)
+        unsafe int SetADValue(NativeHal.ECamParam eParam, int nValue)
         {
-            string strKey = m_pParamSets.ActKey;
-            LPKFIPBase.CImgChainParams pParams = m_pParamSets[strKey];
-            pChange(pParams);
-            m_pParamSets[strKey] = pParams;
+            int nHalRet;
+
+            Lock();
+            nHalRet = NativeHal.CameraControlSetParam(m_poCameraControl, eParam, nValue, false);
+            Unlock();
+            return nHalRet;
         }
 
         #endregion
