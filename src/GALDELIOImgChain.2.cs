@@ -27,6 +27,9 @@ public unsafe partial class GALDELIOImgChain
     //  pulsed by the frame-ready thread for each frame of the continuous acquisition
     private readonly object         m_oFrameReadySync       = new object();
 
+    //  set for each frame of the continuous acquisition, cleared when GetLastBufferSynced fetches it
+    private bool                    m_bFrameUnfetched       = false;
+
     /// <summary>
     /// Changes a value of a parameter block
     /// </summary>
@@ -311,8 +314,6 @@ public unsafe partial class GALDELIOImgChain
     {
         int nWidth = 0, nHeight = 0;
 
-        m_pSingleSnapBuffer = IntPtr.Zero;
-
         if (!m_evSnapReadyHAL.WaitOne(CalcSnapTimeout()))
         {
             raise_OnSnapReady(IntPtr.Zero, 0, 0, 0,
@@ -414,7 +415,10 @@ public unsafe partial class GALDELIOImgChain
             nLastFrame = nFrame;
 
             lock (m_oFrameReadySync)
+            {
+                m_bFrameUnfetched = true;
                 Monitor.PulseAll(m_oFrameReadySync);
+            }
 
             if (ContinousAcqFrameReadyEnabled && m_bContinousAcqFrameReadyHandlers)
                 raise_OnContinousAcqFrameReady(this);
@@ -1076,6 +1080,7 @@ public unsafe partial class GALDELIOImgChain
         SetMyChannelIfNotActive();
 
         m_evSnapReadyHAL.Reset();
+        m_bFrameUnfetched = false;
         nHalRet = NativeHal.GrabberStartContinuousAcq(m_poGrabber);
 
         if (nHalRet == NativeHal.HAL_NOERR)
@@ -1102,8 +1107,8 @@ public unsafe partial class GALDELIOImgChain
     }
 
     /// <summary>
-    /// Waits up to nTimeout ms for the next frame of the continuous acquisition and returns the
-    /// newest frame (preprocessed when bDoPreProc), IntPtr.Zero on timeout
+    /// Returns the newest frame of the continuous acquisition (preprocessed when bDoPreProc) once one
+    /// has come that was not fetched yet, waiting up to nTimeout ms for it; IntPtr.Zero on timeout
     /// </summary>
     public virtual IntPtr GetLastBufferSynced(int nTimeout, [MarshalAs(UnmanagedType.U1)] bool bDoPreProc)
     {
@@ -1117,8 +1122,12 @@ public unsafe partial class GALDELIOImgChain
             return IntPtr.Zero;
         }
 
+        //  a frame not fetched yet (the one a frame-ready handler is told of) is returned at once
         lock (m_oFrameReadySync)
-            bFrame = Monitor.Wait(m_oFrameReadySync, nTimeout);
+        {
+            bFrame = m_bFrameUnfetched || Monitor.Wait(m_oFrameReadySync, nTimeout);
+            m_bFrameUnfetched = false;
+        }
 
         if (!bFrame)
         {

@@ -54,6 +54,9 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     //  flag for class initialization
     private bool                    m_bInitialized      = false;
 
+    //  set by DeInit, which no longer counts this object as a client
+    private bool                    m_bDeInitialized    = false;
+
 
     private string                  m_strRoleName;
 
@@ -520,6 +523,13 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         // Get the Global object
         GALDELIOGlobalList<IImgChain> globalList = null;
 
+        //  a chain that DeInit took down counts as a client again
+        if (m_bDeInitialized)
+        {
+            m_nClients += 1;
+            m_bDeInitialized = false;
+        }
+
         Init_Internal();
 
         pErrCont = new CErrorContainer();
@@ -902,7 +912,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
         // This test must run before the decrement below: the shared camera configuration is only
         // released when this is the last live instance. m_nClients is static, so it counts every
-        // instance, and it is incremented in the constructor.
+        // instance, and it is incremented in the constructor and again by an Init after DeInit.
         if (m_nClients == 1 && NativeHal.GALDELIOCameraConfigIsInitialized())
         {
             NativeHal.GALDELIODeInitCameraConfigDll();
@@ -911,6 +921,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         //  decrement client counter
         m_nClients -= 1;
         this.m_bInitialized = false;
+        this.m_bDeInitialized = true;
 
         if (this.m_poCameraControlCBObject != null)
         {
@@ -935,6 +946,8 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         {
             this.m_hGrabberErrorCallbackHandle.Free();
         }
+
+        raise_OnReadyForEventRegistration();
     }
 
 
@@ -2249,19 +2262,35 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
             return nRet;
         }
 
+        //  a waiter that has raised OnSnapReady is about to end; inside its handler it cannot
+        if (!m_oSingleSnapWaitThread.IsCurrentThread())
+            m_oSingleSnapWaitThread.WaitForThreadFinish(2 * CalcSnapTimeout());
+
         Lock();
+
+        if (m_oSingleSnapWaitThread.IsThreadRunning())
+        {
+            Unlock();
+
+            raise_OnImgChainError(
+                GenerateErrorCont(IImgChainErrors.IMGGRAB_ERROR_BUSY));
+
+            nRet = IImgChainErrors.IMGGRAB_ERROR_BUSY;
+            return nRet;
+        }
 
         SetMyChannelIfNotActive();
 
-        //  a signal left from an earlier frame must not stand for this snap
+        //  a signal or a frame left from an earlier snap must not stand for this snap
         m_evSnapReadyHAL.Reset();
+        m_pSingleSnapBuffer = IntPtr.Zero;
         nRet = NativeHal.GrabberSnapAsync(m_poGrabber, false);
-
-        Unlock();
 
         //  the waiter thread raises OnSnapReady when the HAL signals the frame
         if (nRet == NativeHal.HAL_NOERR)
             m_oSingleSnapWaitThread.Start(true, (uint)CalcSnapTimeout(), true, null);
+
+        Unlock();
 
         return nRet;
     }

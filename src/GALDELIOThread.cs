@@ -16,6 +16,7 @@ class GALDELIOThread : IDisposable
     private volatile bool m_bRunning = false;
     private uint m_nFinishTimeout = 0;
     private ManualResetEvent m_evFinished = new ManualResetEvent(true);
+    private Thread m_oThread = null;
 
     /// <summary>
     /// Starts the thread; false when it still runs. nFinishTimeout is how long Dispose waits for
@@ -52,6 +53,7 @@ class GALDELIOThread : IDisposable
             }
         });
         oThread.IsBackground = bIsBackground;
+        m_oThread = oThread;
         oThread.Start();
 
         if (bWaitStarted)
@@ -64,6 +66,12 @@ class GALDELIOThread : IDisposable
     public bool IsThreadRunning()
     {
         return m_bRunning;
+    }
+
+    /// <summary>True when called from the thread's own work (which cannot wait for itself)</summary>
+    public bool IsCurrentThread()
+    {
+        return Thread.CurrentThread == m_oThread;
     }
 
     /// <summary>Waits up to nTimeout ms for the work to return; true when it has</summary>

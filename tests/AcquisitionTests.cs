@@ -34,7 +34,7 @@ public class AcquisitionTests
     }
 
     [Fact]
-    public void SnapAsyncRaisesOnSnapReadyAndWaitForSnapReturnsTheFrame()
+    public void SnapAsyncRaisesOnSnapReadyAndWaitForSnapReturnsTheFrameButNoneAfterAFailedSnap()
     {
         using (TestChain t = new TestChain("WebCamera"))
         {
@@ -56,6 +56,37 @@ public class AcquisitionTests
             Assert.Equal(pFrame, pReady);
             Assert.Equal(new[] { 320, 240, 3, (int)IImgAcquisition.EImgChainColorMode.IC_COL_MODE_RGB24 }, anFormat);
             Assert.Empty(pErrCont);
+
+            NativeHal.DeviceUnplug("WebCamera");
+            Assert.NotEqual(IImgChainErrors.CAMCTRL_NOERR, t.Chain.SnapAsync(false));
+            Assert.Equal(IntPtr.Zero, t.Chain.WaitForSnap(false));
+        }
+    }
+
+    [Fact]
+    public void ASnapRightAfterOnSnapReadyGetsItsFrameAndOneFromTheHandlerIsBusy()
+    {
+        using (TestChain t = new TestChain("WebCamera"))
+        {
+            AutoResetEvent evReady = new AutoResetEvent(false);
+            int nFromHandler = -1;
+
+            t.Chain.OnSnapReady += (pImg, nWidth, nHeight, nBpp, eMode, pErrs) =>
+            {
+                if (nFromHandler == -1)
+                    nFromHandler = t.Chain.SnapAsync(false);
+                evReady.Set();
+            };
+
+            // a lost snap was rare: snap again at once, many times
+            for (int i = 0; i < 20; i++)
+            {
+                Assert.Equal(IImgChainErrors.CAMCTRL_NOERR, t.Chain.SnapAsync(false));
+                Assert.True(evReady.WaitOne(2000));
+            }
+
+            Assert.Equal(IImgChainErrors.IMGGRAB_ERROR_BUSY, nFromHandler);
+            Assert.True(t.Reported(IImgChainErrors.IMGGRAB_ERROR_BUSY));
         }
     }
 
@@ -97,24 +128,57 @@ public class AcquisitionTests
     }
 
     [Fact]
-    public void ContinuousAcquisitionRaisesFrameReadyRefusesSnapAndEndsFree()
+    public void ContinuousAcquisitionHandsTheHandlerItsFrameReportsMissedFramesRefusesSnapAndEndsFree()
     {
         using (TestChain t = new TestChain("MainCamera"))
         {
             CountdownEvent evFrames = new CountdownEvent(3);
+            List<IntPtr> lstFrames = new List<IntPtr>();
             List<IImgAcquisition.EAcqState> lstStates = new List<IImgAcquisition.EAcqState>();
+            int nMissed = 0;
 
-            t.Chain.OnContinousAcqFrameReady += pAcq => { if (!evFrames.IsSet) evFrames.Signal(); };
+            // slower than the camera's 25 frames a second, so frames are missed
+            t.Chain.OnContinousAcqFrameReady += pAcq =>
+            {
+                if (evFrames.IsSet)
+                    return;
+                lstFrames.Add(pAcq.GetLastBufferSynced(500, false));
+                Thread.Sleep(100);
+                evFrames.Signal();
+            };
+            t.Chain.OnContinousAcqFrameReadyMissedFrames += nFrames => nMissed += nFrames;
             t.Chain.OnAcqStateChanged += eState => lstStates.Add(eState);
 
             Assert.Equal(IImgChainErrors.CAMCTRL_NOERR, t.Chain.StartContinousAcq());
             Assert.True(evFrames.Wait(5000));
+            Assert.DoesNotContain(IntPtr.Zero, lstFrames);
+            Assert.False(t.Reported(IImgChainErrors.IMGGRAB_TIMEOUT));
+            Assert.True(nMissed > 0);
             Assert.NotEqual(IntPtr.Zero, t.Chain.GetLastBufferSynced(1000, true));
 
             Assert.Equal(IntPtr.Zero, t.Chain.Snap(false, false));
             Assert.True(t.Reported(IImgChainErrors.IMGGRAB_ERROR_CONTSNAP_RUNNING_DURING_SINGLE_SNAP));
 
             t.Chain.StopContinousAcq();
+            Assert.False(t.Chain.ContinousAcqRuns);
+            Assert.Equal(new[] { IImgAcquisition.EAcqState.ACQ_CONTINOUS, IImgAcquisition.EAcqState.ACQ_FREE }, lstStates.ToArray());
+        }
+    }
+
+    [Fact]
+    public void UnpluggingDuringContinuousAcquisitionReportsTheLostConnectionAndEndsFree()
+    {
+        using (TestChain t = new TestChain("MainCamera"))
+        {
+            List<IImgAcquisition.EAcqState> lstStates = new List<IImgAcquisition.EAcqState>();
+
+            t.Chain.OnAcqStateChanged += eState => lstStates.Add(eState);
+            Assert.Equal(IImgChainErrors.CAMCTRL_NOERR, t.Chain.StartContinousAcq());
+
+            Assert.Equal(NativeHal.HAL_NOERR, NativeHal.DeviceUnplug("MainCamera"));
+
+            Assert.True(t.Chain.CameraDisconnected);
+            Assert.True(t.Reported(IImgChainErrors.IMGGRAB_CONNECTION_LOST));
             Assert.False(t.Chain.ContinousAcqRuns);
             Assert.Equal(new[] { IImgAcquisition.EAcqState.ACQ_CONTINOUS, IImgAcquisition.EAcqState.ACQ_FREE }, lstStates.ToArray());
         }

@@ -1,6 +1,9 @@
 using System;
+using System.IO;
+using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
+using System.Xml;
 using IxtaNor;
 using LPKFIPBase;
 using Xunit;
@@ -67,6 +70,43 @@ public class DialogTests
     }
 
     [Fact]
+    public void TheParamSetButtonsSaveOneOrAllSetsAndLoadThemAllBack()
+    {
+        string strFolder = TestChain.NewFolder();
+
+        using (TestChain t = new TestChain("MainCamera", strFolder))
+        {
+            string strFile = Path.Combine(strFolder, t.Chain.ParamFileName);
+            CImgChainParams pBright = t.Chain[t.Chain.ActKey];
+            pBright.ParamSet.nExposure = 90;
+            t.Chain.AddParamSet("Bright", pBright);
+            GALDELIOCamCtrlDlg pDlg = OpenSettings(t);
+
+            pDlg.m_comboBoxParamSet.SelectedIndex = pDlg.m_comboBoxParamSet.FindStringExact("Bright");
+            Find<Button>(pDlg, "m_btnSaveParamSet").PerformClick();
+            Assert.Equal(new[] { "MainCamera_Bright" }, Sections(strFile));
+
+            Find<Button>(pDlg, "m_btnSaveAllParamSets").PerformClick();
+            Assert.Equal(new[] { "MainCamera_Bright", "MainCamera_Default" }, Sections(strFile).OrderBy(strName => strName));
+
+            pBright.ParamSet.nExposure = 5;
+            t.Chain["Bright"] = pBright;
+            Find<Button>(pDlg, "m_btnLoadAllParamSets").PerformClick();
+            Assert.Equal(2, t.Chain.NumParamSets);
+            Assert.Equal(90, t.Chain["Bright"].ParamSet.nExposure);
+            Assert.Equal(2, pDlg.m_comboBoxParamSet.Items.Count);
+            pDlg.Hide();
+        }
+    }
+
+    static string[] Sections(string strFile)
+    {
+        XmlDocument oDoc = new XmlDocument();
+        oDoc.Load(strFile);
+        return oDoc.DocumentElement.ChildNodes.Cast<XmlNode>().Select(oNode => oNode.Name).ToArray();
+    }
+
+    [Fact]
     public void TheCalibrateButtonCalibratesThroughTheChainsCalibration()
     {
         using (TestChain t = new TestChain("MainCamera"))
@@ -112,7 +152,7 @@ public class DialogTests
             Find<ComboBox>(pOtherDlg, "comboBoxDSCamFriendlyNames").SelectedIndex = 1;
             Find<Button>(pOtherDlg, "buttonDeSelect").PerformClick();
             Assert.Equal("USB Video Device #1", pOtherInfo.ActFriendlyName);
-            Assert.True(tOther.Errors.Count > 0);
+            Assert.True(tOther.Reported(IImgChainErrors.CAMCTRL_ERROR_ACCESS));
             pOtherDlg.Hide();
         }
     }

@@ -1,3 +1,5 @@
+using System;
+using System.IO;
 using System.Linq;
 using System.Threading;
 using LPKFIPBase;
@@ -56,14 +58,41 @@ public class StartUpTests
     }
 
     [Fact]
-    public void UnpluggingTheCameraReportsTheLostConnection()
+    public void DeInitTakesTheChainDownAndAFollowingInitStartsItAgain()
     {
-        using (TestChain t = new TestChain("WebCamera"))
-        {
-            Assert.Equal(NativeHal.HAL_NOERR, NativeHal.DeviceUnplug("WebCamera"));
+        string strFolder = TestChain.NewFolder();
 
-            Assert.True(t.Chain.CameraDisconnected);
-            Assert.True(t.Reported(IImgChainErrors.IMGGRAB_CONNECTION_LOST));
+        using (TestChain t = new TestChain("MainCamera", strFolder))
+        {
+            bool bReady = false;
+
+            t.Chain.OnReadyForEventRegistration += () => bReady = true;
+            t.Chain.DeInit();
+            Assert.False(t.Chain.Initialized);
+            Assert.True(bReady);
+
+            t.Chain.Init(new ImgChainInitParam { m_ImageChainName = "MainCamera", m_ParamFilePath = strFolder });
+            Assert.False(t.InitErrors.IsError());
+            Assert.True(t.Chain.Initialized);
+            Assert.NotEqual(IntPtr.Zero, t.Chain.Snap(false, false));
+        }
+    }
+
+    [Fact]
+    public void ACutOffParameterFileStartsWithTheDefaultSetAndLeavesNoLockHeld()
+    {
+        string strFolder = TestChain.NewFolder();
+        File.WriteAllText(Path.Combine(strFolder, "CamParams.xml"), "<CamParams><MainCamera_Default><TImgChainParams><nExp");
+
+        using (TestChain t = new TestChain("MainCamera", strFolder))
+        using (TestChain tOther = new TestChain("WebCamera"))
+        {
+            Assert.Empty(t.InitErrors);
+            Assert.Equal(1, t.Chain.NumParamSets);
+            Assert.Equal("Default", t.Chain.ActKey);
+
+            Assert.Equal(IImgChainErrors.CAMCTRL_NOERR, tOther.Chain.SnapAsync(false));
+            Assert.NotEqual(IntPtr.Zero, tOther.Chain.WaitForSnap(false));
         }
     }
 

@@ -10,7 +10,7 @@ namespace TalteVio
     {
         /// <summary>
         /// The names of the root's child elements (the sections), nFound their count. Returns null
-        /// when the file is missing or has no sections. nMaxChars bounds the INI counterpart's buffer and is
+        /// when the file is missing, is no well-formed XML or has no sections. nMaxChars bounds the INI counterpart's buffer and is
         /// not needed here.
         /// </summary>
         public static string[] GetSectionNames(int nMaxChars, string strFileName, ref uint nFound)
@@ -20,7 +20,14 @@ namespace TalteVio
                 return null;
 
             XmlDocument oDoc = new XmlDocument();
-            oDoc.Load(strFileName);
+            try
+            {
+                oDoc.Load(strFileName);
+            }
+            catch (XmlException)
+            {
+                return null;
+            }
 
             XmlNodeList oSections = oDoc.DocumentElement.SelectNodes("*");
             string[] astrNames = new string[oSections.Count];
