@@ -10,8 +10,8 @@ namespace TalteVio
     {
         /// <summary>
         /// The names of the root's child elements (the sections), nFound their count. Returns null
-        /// when the file is missing, is no well-formed XML or has no sections. nMaxChars bounds the INI counterpart's buffer and is
-        /// not needed here.
+        /// when the file is missing, is no well-formed XML or has no sections. nMaxChars bounds the
+        /// INI counterpart's buffer and is not needed here.
         /// </summary>
         public static string[] GetSectionNames(int nMaxChars, string strFileName, ref uint nFound)
         {
