@@ -41,6 +41,7 @@ using IxtaNor;
 
         protected virtual void ReleaseManagedResources()
         {
+            m_pDlg.Dispose();
             ReleaseNativeResources();
         }
 
@@ -119,7 +120,13 @@ using IxtaNor;
                             }
                         }
 
-                        if (poParent != null)
+                        // A dialog that is still open is only brought to the front: Show throws
+                        // on a visible form.
+                        if (poGALDELIODlg.Visible)
+                        {
+                            poGALDELIODlg.Activate();
+                        }
+                        else if (poParent != null)
                         {
                             if (poParent.InvokeRequired)
                             {

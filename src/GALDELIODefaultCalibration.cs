@@ -84,13 +84,19 @@ using TalteVio;
                 Lock();
                 // raise_CalibrationRequest and SetCalibrationData lock again while the lock is
                 // already held here, so GALDELIOImgChainSync must allow the same thread to
-                // re-enter.
-                nRet = raise_CalibrationRequest(ref tData, pInputParam);
-                if (nRet == IImgChainErrors.CAMCTRL_NOERR)
+                // re-enter. A handler that throws still leaves the lock released.
+                try
                 {
-                    SetCalibrationData(tData);
+                    nRet = raise_CalibrationRequest(ref tData, pInputParam);
+                    if (nRet == IImgChainErrors.CAMCTRL_NOERR)
+                    {
+                        SetCalibrationData(tData);
+                    }
                 }
-                Unlock();
+                finally
+                {
+                    Unlock();
+                }
             }
 			return nRet;
 		}
@@ -129,9 +135,15 @@ using TalteVio;
         {
             Int32 i32Retval = -1;
             Lock();
-            if (m_pCalibDelegate != null)
-                i32Retval = m_pCalibDelegate(ref tData, pObj);
-            Unlock();
+            try
+            {
+                if (m_pCalibDelegate != null)
+                    i32Retval = m_pCalibDelegate(ref tData, pObj);
+            }
+            finally
+            {
+                Unlock();
+            }
             return i32Retval;
         }
 

@@ -31,6 +31,7 @@ class GALDELIODirectShowCamInfo : IDirectShowCamInfo, IDisposable {
 
     private void Free() {
         FreeDirectShowCamInfo();
+        m_pDlg.Dispose();
     }
 
     private void FreeDirectShowCamInfo() {
@@ -69,7 +70,11 @@ class GALDELIODirectShowCamInfo : IDirectShowCamInfo, IDisposable {
                     if (pSelectDlg != null) {
                         // Owner is set before Show so the dialog stays above the chosen parent.
                         pSelectDlg.Owner = pParentWindow;
-                        if (pParentWindow == null) {
+                        // A dialog that is still open is only brought to the front: Show throws
+                        // on a visible form.
+                        if (pSelectDlg.Visible) {
+                            pSelectDlg.Activate();
+                        } else if (pParentWindow == null) {
                             pSelectDlg.Show();
                         } else if (pParentWindow.InvokeRequired) {
                             // The Show function is executed within the GUI thread so we need to use Invoke
@@ -173,7 +178,7 @@ class GALDELIODirectShowCamInfo : IDirectShowCamInfo, IDisposable {
     }
 
     /// <summary>
-    /// Both branches release only the lock; the dialog form is not disposed here.
+    /// Both branches release the lock; disposing also disposes the dialog form.
     /// </summary>
     protected virtual void Dispose ( bool disposing ) {
         if(disposing) {

@@ -21,7 +21,7 @@ class GALDELIOFileGrabControl : IFileGrabControl, IDisposable {
     }
 
     private void FreeGALDELIOFileGrabControl() {
-        ;
+        m_lock.Dispose();
     }
 
     /// <summary>
@@ -63,8 +63,7 @@ class GALDELIOFileGrabControl : IFileGrabControl, IDisposable {
     }
 
     /// <summary>
-    /// Both branches end in an empty free method; the lock and the native pointers are not released
-    /// here.
+    /// Both branches dispose the lock; the native pointers are not released here.
     /// </summary>
     protected virtual void Dispose ( bool disposing ) {
         if(disposing) {

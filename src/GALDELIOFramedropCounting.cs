@@ -93,10 +93,10 @@ internal class GALDELIOFramedropCounting : IFramedropCounting, IDisposable
     #region "Dispose"
     
     /// <summary>
-    /// Both branches end in an empty ReleaseNative, so disposing frees nothing today.
+    /// Disposing disposes the lock; ReleaseNative is empty, as the pointer stays with its creator.
     /// </summary>
     protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool pDisposing) { if (pDisposing) { DisposeManaged(); } else { ReleaseNative(); } }
-    void DisposeManaged() { ReleaseNative(); }
+    void DisposeManaged() { m_lock.Dispose(); ReleaseNative(); }
     void ReleaseNative() { }
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
     

@@ -990,16 +990,16 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     /// </summary>
     public virtual void LockAccess()
     {
+        m_EALock.EALock();
+
         Lock();
 
-        // The flag is set under the short lock, and the exclusive lock is then held until
+        // The flag is set under the short lock once the exclusive lock is held, and stays until
         // ReleaseAccess. m_bEALock is static, so AccessLocked reflects a lock taken by any
         // instance.
         m_bEALock = true;
 
         Unlock();
-
-        m_EALock.EALock();
     }
 
 
@@ -1008,15 +1008,15 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     /// </summary>
     public virtual void ReleaseAccess()
     {
-        // The exclusive lock is released before the flag is cleared, which is the reverse of the
-        // order in LockAccess.
-        m_EALock.EAUnlock();
-
+        // The flag is cleared before the exclusive lock is released, the reverse of the order in
+        // LockAccess, so a waiting LockAccess sets it again only once it holds the lock.
         Lock();
 
         m_bEALock = false;
 
         Unlock();
+
+        m_EALock.EAUnlock();
     }
 
     /// <summary>

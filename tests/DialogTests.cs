@@ -50,6 +50,19 @@ public class DialogTests
     }
 
     [Fact]
+    public void ADialogBuiltWithAnOwnerShowsTheMirrorMode()
+    {
+        using (TestChain t = new TestChain("MainCamera"))
+        using (GALDELIOCamCtrlDlg pDlg = new GALDELIOCamCtrlDlg(m_pHost, t.Chain, t.Get<IAnalogGrabberSettings>(), t.Chain.Calibration, t.Chain))
+        {
+            t.Chain.MirrorAndRotate = 7;
+            pDlg.UpdateCamControls();
+
+            Assert.Equal(7, pDlg.m_comboBoxMirrorRotate.SelectedIndex);
+        }
+    }
+
+    [Fact]
     public void PickingASetInTheComboBoxActivatesIt()
     {
         using (TestChain t = new TestChain("MainCamera"))

@@ -541,7 +541,8 @@ namespace IxtaNor
                     calibrationData.fAngle = result;
                     this.m_pImgCalib.SetCalibrationData(calibrationData);
                 }
-                else
+                // an empty box or a lone sign is a number still being typed
+                else if (this.m_textBoxCalibAngle.Text != "" && this.m_textBoxCalibAngle.Text != "-")
                 {
                     this.m_textBoxCalibAngle.Text = string.Format("{0:f}", 0);
                 }
@@ -565,10 +566,10 @@ namespace IxtaNor
                     }
                     else
                     {
-                        this.m_textBoxCalibX.Text = string.Format("{0:f}", (decimal) 1.0E-09);
+                        this.m_textBoxCalibX.Text = string.Format("{0}", (decimal) 1.0E-09);
                     }
                 }
-                else
+                else if (this.m_textBoxCalibX.Text != "")
                 {
                     this.m_textBoxCalibX.Text = string.Format("{0:f}", (decimal) 1.0);
                 }
@@ -592,10 +593,10 @@ namespace IxtaNor
                     }
                     else
                     {
-                        this.m_textBoxCalibY.Text = string.Format("{0:f}", (decimal) 1.0E-09);
+                        this.m_textBoxCalibY.Text = string.Format("{0}", (decimal) 1.0E-09);
                     }
                 }
-                else
+                else if (this.m_textBoxCalibY.Text != "")
                 {
                     this.m_textBoxCalibY.Text = string.Format("{0:f}", (decimal) 1.0);
                 }

@@ -325,15 +325,26 @@ namespace IxtaNor
 				((NumericUpDown)m_numUpDownGammaCorr).Value = nValue;
 
 
-			// The return value of GetROI is not checked. If the call leaves the outputs unchanged,
-			// the -1 starting values are written into the ROI controls.
+			// A failed GetROI leaves the -1 starting values, which are not shown: the ROI
+			// controls are disabled instead.
 			int nOffsX = -1, nOffsY = -1, nSizeX = -1, nSizeY = -1;
 
-			m_pImgChain.GetROI(ref nOffsX, ref nOffsY, ref nSizeX, ref nSizeY);
-			((NumericUpDown)m_numUpDownROIOffsX).Value = nOffsX;
-			((NumericUpDown)m_numUpDownROIOffsY).Value = nOffsY;
-			((NumericUpDown)m_numUpDownROISizeX).Value = nSizeX;
-			((NumericUpDown)m_numUpDownROISizeY).Value = nSizeY;
+			nRet = m_pImgChain.GetROI(ref nOffsX, ref nOffsY, ref nSizeX, ref nSizeY);
+
+			if (nRet != 0)
+			{
+				((Control)m_numUpDownROIOffsX).Enabled = false;
+				((Control)m_numUpDownROIOffsY).Enabled = false;
+				((Control)m_numUpDownROISizeX).Enabled = false;
+				((Control)m_numUpDownROISizeY).Enabled = false;
+			}
+			else
+			{
+				((NumericUpDown)m_numUpDownROIOffsX).Value = nOffsX;
+				((NumericUpDown)m_numUpDownROIOffsY).Value = nOffsY;
+				((NumericUpDown)m_numUpDownROISizeX).Value = nSizeX;
+				((NumericUpDown)m_numUpDownROISizeY).Value = nSizeY;
+			}
 
 			
 			// The RGB gains are read together, so the three controls are enabled or disabled as a
@@ -465,8 +476,7 @@ namespace IxtaNor
 		}
 
 		/// <summary>
-		/// When the parent is not a Form, Owner is set to null and the dialog has no owner. This
-		/// constructor does not add the orientation entries to the mirror/rotate combo box.
+		/// When the parent is not a Form, Owner is set to null and the dialog has no owner.
 		/// </summary>
 		public					GALDELIOCamCtrlDlg(
 			object parent, LPKFIPBase.IImgChain pImgChain, LPKFIPBase.IAnalogGrabberSettings pAnalogGrabberSettings,
@@ -487,6 +497,9 @@ namespace IxtaNor
 				// Required for designer support.
 				//
 				InitializeComponent();
+
+				// In array order, as in the other constructor: the index is the MirrorAndRotate value.
+				((ComboBox)m_comboBoxMirrorRotate).Items.AddRange(m_strMirrRot);
 
 				success = true;
 			}

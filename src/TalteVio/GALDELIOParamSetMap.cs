@@ -481,6 +481,7 @@ namespace TalteVio
             XmlNode keyNode = null;
             XmlNode objNewData = null;
             XmlTextReader objXmlDocFileStream = null;
+            StreamWriter objDataOut = null;
 
             pNode = null;
 
@@ -546,10 +547,6 @@ namespace TalteVio
 
                  XmlSerializer objSerial = null;  		//* Defines the serializer.*
 
-                // Opening with append false truncates the file at once, so a failure after this
-                // point leaves it empty or partly written.
-                StreamWriter objDataOut = new StreamWriter(m_strFileName, false);
-
                 StringWriter objDataSStream = new StringWriter();
                 // The serializer is fixed to TImgChainParams; pData of another type makes
                 // Serialize throw, and Save then returns false.
@@ -570,6 +567,9 @@ namespace TalteVio
                 settings.Indent = true;
                 settings.IndentChars = ("\t");
 
+                // Opening with append false truncates the file at once, so it is opened only when
+                // the new document is complete.
+                objDataOut = new StreamWriter(m_strFileName, false);
                 XmlWriter writer = XmlWriter.Create(objDataOut, settings);
                 objDoc.WriteTo(writer);
                 writer.Close();
@@ -580,6 +580,12 @@ namespace TalteVio
                 System.Windows.Forms.MessageBox.Show(objEx.Message);
                 return false;
 
+            }
+            finally
+            {
+                // Closed on every path, also when loading or writing throws.
+                if (objXmlDocFileStream != null) objXmlDocFileStream.Close();
+                if (objDataOut != null) objDataOut.Close();
             }
             return true;
         }
