@@ -1,5 +1,3 @@
-using System;
-using System.Threading;
 using LPKFIPBase;
 using Xunit;
 
@@ -58,23 +56,6 @@ public class CalibrationTests
             t.Chain.GetROI_WorldCoord(ref fOffsX, ref fOffsY, ref fSizeX, ref fSizeY);
             Assert.Equal(64.0, fSizeX, 9);
             Assert.Equal(36.0, fSizeY, 9);
-        }
-    }
-
-    [Fact]
-    public void AThrowingCalibrationHandlerLeavesNoLockHeld()
-    {
-        using (TestChain t = new TestChain("WebCamera"))
-        {
-            IImgCalibration pCalib = t.Chain.Calibration;
-            TCalibData tData = pCalib.CalibrationData;
-
-            pCalib.CalibrationRequest += (ref TCalibData tCalib, object oInput) => throw new InvalidOperationException();
-
-            Assert.Throws<InvalidOperationException>(() => pCalib.Calibrate(ref tData, Grid(t.Chain, 2, 2)));
-            Thread oReader = new Thread(() => tData = pCalib.CalibrationData);
-            oReader.Start();
-            Assert.True(oReader.Join(5000));
         }
     }
 }

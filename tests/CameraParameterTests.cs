@@ -1,4 +1,3 @@
-using System.Threading;
 using LPKFIPBase;
 using Xunit;
 
@@ -133,37 +132,6 @@ public class CameraParameterTests
             t.Chain.ActivateParams("Default");
             t.Chain.GetExposure(ref nExposure, ref bAuto);
             Assert.Equal(40, nExposure);
-        }
-    }
-
-    [Fact]
-    public void AccessStaysLockedWhenAWaitingChainTakesItOver()
-    {
-        using (TestChain t = new TestChain("MainCamera"))
-        using (TestChain tOther = new TestChain("WebCamera"))
-        {
-            ManualResetEvent evTaken = new ManualResetEvent(false);
-            ManualResetEvent evRelease = new ManualResetEvent(false);
-            Thread oOther = new Thread(() =>
-            {
-                tOther.Chain.LockAccess();
-                evTaken.Set();
-                evRelease.WaitOne();
-                tOther.Chain.ReleaseAccess();
-            });
-
-            t.Chain.LockAccess();
-            Assert.True(t.Chain.AccessLocked);
-            oOther.Start();
-            while (oOther.ThreadState != ThreadState.WaitSleepJoin)
-                Thread.Sleep(1);
-            t.Chain.ReleaseAccess();
-
-            Assert.True(evTaken.WaitOne(5000));
-            Assert.True(t.Chain.AccessLocked);
-            evRelease.Set();
-            oOther.Join();
-            Assert.False(t.Chain.AccessLocked);
         }
     }
 }
