@@ -98,66 +98,66 @@ namespace IxtaNor
 
         private void NumUpDownExposure_ValueChanged(object sender, EventArgs e)
         {
-            bool flag;
+            bool bAuto;
             int i = decimal.ToInt32(this.m_numUpDownExposure.Value);
             if (this.m_bUpdateCamParams)
             {
                 if (this.m_checkBoxExposureAuto.CheckState == CheckState.Checked)
                 {
-                    flag = true;
+                    bAuto = true;
                 }
                 else
                 {
-                    flag = false;
+                    bAuto = false;
                 }
-                this.m_pImgChain.SetExposure(i, flag);
+                this.m_pImgChain.SetExposure(i, bAuto);
             }
             this.m_trackBarExposure.Value = i;
         }
 
         private void NumUpDownWhiteBalance_ValueChanged(object sender, EventArgs e)
         {
-            bool flag;
+            bool bAuto;
             int i = decimal.ToInt32(this.m_numUpDownWhiteBalance.Value);
             if (this.m_bUpdateCamParams)
             {
                 if (this.m_checkBoxWhiteBalanceAuto.CheckState == CheckState.Checked)
                 {
-                    flag = true;
+                    bAuto = true;
                 }
                 else
                 {
-                    flag = false;
+                    bAuto = false;
                 }
-                this.m_pImgChain.SetWhiteBalance(i, flag);
+                this.m_pImgChain.SetWhiteBalance(i, bAuto);
             }
             this.m_trackBarWhiteBalance.Value = i;
         }
 
         private void NumUpDownBacklightComp_ValueChanged(object sender, EventArgs e)
         {
-            bool flag;
-            bool flag2;
+            bool bAuto;
+            bool bEnabled;
             int i = decimal.ToInt32(this.m_numUpDownBacklightComp.Value);
             if (this.m_bUpdateCamParams)
             {
                 if (this.m_checkBoxBacklightCompEnabled.CheckState == CheckState.Checked)
                 {
-                    flag2 = true;
+                    bEnabled = true;
                 }
                 else
                 {
-                    flag2 = false;
+                    bEnabled = false;
                 }
                 if (this.m_checkBoxBacklightCompAuto.CheckState == CheckState.Checked)
                 {
-                    flag = true;
+                    bAuto = true;
                 }
                 else
                 {
-                    flag = false;
+                    bAuto = false;
                 }
-                this.m_pImgChain.SetBacklightCompOffset(i, flag, flag2);
+                this.m_pImgChain.SetBacklightCompOffset(i, bAuto, bEnabled);
             }
             this.m_trackBarBacklightComp.Value = i;
         }
@@ -186,17 +186,17 @@ namespace IxtaNor
         {
             if (this.m_bUpdateCamParams)
             {
-                bool flag;
+                bool bAuto;
                 if (this.m_checkBoxExposureAuto.CheckState == CheckState.Checked)
                 {
-                    flag = true;
+                    bAuto = true;
                 }
                 else
                 {
-                    flag = false;
+                    bAuto = false;
                 }
                 decimal num = this.m_numUpDownExposure.Value;
-                this.m_pImgChain.SetExposure(decimal.ToInt32(num), flag);
+                this.m_pImgChain.SetExposure(decimal.ToInt32(num), bAuto);
             }
         }
 
@@ -204,17 +204,17 @@ namespace IxtaNor
         {
             if (this.m_bUpdateCamParams)
             {
-                bool flag;
+                bool bAuto;
                 if (this.m_checkBoxWhiteBalanceAuto.CheckState == CheckState.Checked)
                 {
-                    flag = true;
+                    bAuto = true;
                 }
                 else
                 {
-                    flag = false;
+                    bAuto = false;
                 }
                 decimal num = this.m_numUpDownWhiteBalance.Value;
-                this.m_pImgChain.SetWhiteBalance(decimal.ToInt32(num), flag);
+                this.m_pImgChain.SetWhiteBalance(decimal.ToInt32(num), bAuto);
             }
         }
 
@@ -222,26 +222,26 @@ namespace IxtaNor
         {
             if (this.m_bUpdateCamParams)
             {
-                bool flag;
-                bool flag2;
+                bool bAuto;
+                bool bEnabled;
                 if (this.m_checkBoxBacklightCompEnabled.CheckState == CheckState.Checked)
                 {
-                    flag2 = true;
+                    bEnabled = true;
                 }
                 else
                 {
-                    flag2 = false;
+                    bEnabled = false;
                 }
                 if (this.m_checkBoxBacklightCompAuto.CheckState == CheckState.Checked)
                 {
-                    flag = true;
+                    bAuto = true;
                 }
                 else
                 {
-                    flag = false;
+                    bAuto = false;
                 }
                 decimal num = this.m_numUpDownBacklightComp.Value;
-                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(num), flag, flag2);
+                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(num), bAuto, bEnabled);
             }
         }
 
@@ -249,26 +249,26 @@ namespace IxtaNor
         {
             if (this.m_bUpdateCamParams)
             {
-                bool flag;
-                bool flag2;
+                bool bAuto;
+                bool bEnabled;
                 if (this.m_checkBoxBacklightCompEnabled.CheckState == CheckState.Checked)
                 {
-                    flag2 = true;
+                    bEnabled = true;
                 }
                 else
                 {
-                    flag2 = false;
+                    bEnabled = false;
                 }
                 if (this.m_checkBoxBacklightCompAuto.CheckState == CheckState.Checked)
                 {
-                    flag = true;
+                    bAuto = true;
                 }
                 else
                 {
-                    flag = false;
+                    bAuto = false;
                 }
                 decimal num = this.m_numUpDownBacklightComp.Value;
-                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(num), flag, flag2);
+                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(num), bAuto, bEnabled);
             }
         }
 
