@@ -354,61 +354,53 @@ namespace IxtaNor
 
         private void NumUpDownROIOffsX_ValueChanged(object sender, EventArgs e)
         {
-            decimal num;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
+            int nOffsX = 0;
+            int nOffsY = 0;
+            int nSizeX = 0;
+            int nSizeY = 0;
             if (this.m_bUpdateCamParams)
             {
-                this.m_pImgChain.GetROI(ref num2, ref num3, ref num4, ref num5);
-                num = this.m_numUpDownROIOffsX.Value;
-                this.m_pImgChain.SetROI(decimal.ToInt32(num), num3, num4, num5);
+                this.m_pImgChain.GetROI(ref nOffsX, ref nOffsY, ref nSizeX, ref nSizeY);
+                this.m_pImgChain.SetROI(decimal.ToInt32(this.m_numUpDownROIOffsX.Value), nOffsY, nSizeX, nSizeY);
             }
         }
 
         private void NumUpDownROIOffsY_ValueChanged(object sender, EventArgs e)
         {
-            decimal num;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
+            int nSizeX = 0;
+            int nOffsX = 0;
+            int nOffsY = 0;
+            int nSizeY = 0;
             if (this.m_bUpdateCamParams)
             {
-                this.m_pImgChain.GetROI(ref num3, ref num4, ref num2, ref num5);
-                num = this.m_numUpDownROIOffsY.Value;
-                this.m_pImgChain.SetROI(num3, decimal.ToInt32(num), num2, num5);
+                this.m_pImgChain.GetROI(ref nOffsX, ref nOffsY, ref nSizeX, ref nSizeY);
+                this.m_pImgChain.SetROI(nOffsX, decimal.ToInt32(this.m_numUpDownROIOffsY.Value), nSizeX, nSizeY);
             }
         }
 
         private void NumUpDownROISizeX_ValueChanged(object sender, EventArgs e)
         {
-            decimal num;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
+            int nSizeX = 0;
+            int nOffsX = 0;
+            int nOffsY = 0;
+            int nSizeY = 0;
             if (this.m_bUpdateCamParams)
             {
-                this.m_pImgChain.GetROI(ref num3, ref num4, ref num2, ref num5);
-                num = this.m_numUpDownROISizeX.Value;
-                this.m_pImgChain.SetROI(num3, num4, decimal.ToInt32(num), num5);
+                this.m_pImgChain.GetROI(ref nOffsX, ref nOffsY, ref nSizeX, ref nSizeY);
+                this.m_pImgChain.SetROI(nOffsX, nOffsY, decimal.ToInt32(this.m_numUpDownROISizeX.Value), nSizeY);
             }
         }
 
         private void NumUpDownROISizeY_ValueChanged(object sender, EventArgs e)
         {
-            decimal num;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            int num5 = 0;
+            int nSizeY = 0;
+            int nOffsX = 0;
+            int nOffsY = 0;
+            int nSizeX = 0;
             if (this.m_bUpdateCamParams)
             {
-                this.m_pImgChain.GetROI(ref num3, ref num4, ref num5, ref num2);
-                num = this.m_numUpDownROISizeY.Value;
-                this.m_pImgChain.SetROI(num3, num4, num5, decimal.ToInt32(num));
+                this.m_pImgChain.GetROI(ref nOffsX, ref nOffsY, ref nSizeX, ref nSizeY);
+                this.m_pImgChain.SetROI(nOffsX, nOffsY, nSizeX, decimal.ToInt32(this.m_numUpDownROISizeY.Value));
             }
         }
 
