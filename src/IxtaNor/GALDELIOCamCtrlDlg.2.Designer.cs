@@ -195,8 +195,7 @@ namespace IxtaNor
                 {
                     bAuto = false;
                 }
-                decimal num = this.m_numUpDownExposure.Value;
-                this.m_pImgChain.SetExposure(decimal.ToInt32(num), bAuto);
+                this.m_pImgChain.SetExposure(decimal.ToInt32(this.m_numUpDownExposure.Value), bAuto);
             }
         }
 
@@ -213,8 +212,7 @@ namespace IxtaNor
                 {
                     bAuto = false;
                 }
-                decimal num = this.m_numUpDownWhiteBalance.Value;
-                this.m_pImgChain.SetWhiteBalance(decimal.ToInt32(num), bAuto);
+                this.m_pImgChain.SetWhiteBalance(decimal.ToInt32(this.m_numUpDownWhiteBalance.Value), bAuto);
             }
         }
 
@@ -240,8 +238,7 @@ namespace IxtaNor
                 {
                     bAuto = false;
                 }
-                decimal num = this.m_numUpDownBacklightComp.Value;
-                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(num), bAuto, bEnabled);
+                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(this.m_numUpDownBacklightComp.Value), bAuto, bEnabled);
             }
         }
 
@@ -267,8 +264,7 @@ namespace IxtaNor
                 {
                     bAuto = false;
                 }
-                decimal num = this.m_numUpDownBacklightComp.Value;
-                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(num), bAuto, bEnabled);
+                this.m_pImgChain.SetBacklightCompOffset(decimal.ToInt32(this.m_numUpDownBacklightComp.Value), bAuto, bEnabled);
             }
         }
 
@@ -323,16 +319,10 @@ namespace IxtaNor
             if (this.m_bUpdateCamParams)
             {
                 LPKFIPBase.IPRGB irgb;
-                decimal num;
-                decimal num2;
-                decimal num3;
                 irgb = new LPKFIPBase.IPRGB();
-                num = this.m_numUpDownGainRed.Value;
-                irgb.red = decimal.ToInt32(num);
-                num2 = this.m_numUpDownGainGreen.Value;
-                irgb.green = decimal.ToInt32(num2);
-                num3 = this.m_numUpDownGainBlue.Value;
-                irgb.blue = decimal.ToInt32(num3);
+                irgb.red = decimal.ToInt32(this.m_numUpDownGainRed.Value);
+                irgb.green = decimal.ToInt32(this.m_numUpDownGainGreen.Value);
+                irgb.blue = decimal.ToInt32(this.m_numUpDownGainBlue.Value);
                 this.m_pImgChain.SetGainRGB(irgb);
             }
         }
