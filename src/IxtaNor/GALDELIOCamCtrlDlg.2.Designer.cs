@@ -272,16 +272,15 @@ namespace IxtaNor
         {
             if ((this.m_bUpdateCamParams && !Module1.cv))
             {
-                double d;
-                double num = decimal.ToDouble(this.m_numUpDownFramerate.Value);
-                this.m_pImgChain.SetFps(num);
-                d = -1;
-                this.m_pImgChain.GetFps(ref d);
-                if (Math.Abs((double) (d - num)) > 0.1)
+                double fActFps;
+                double fFps = decimal.ToDouble(this.m_numUpDownFramerate.Value);
+                this.m_pImgChain.SetFps(fFps);
+                fActFps = -1;
+                this.m_pImgChain.GetFps(ref fActFps);
+                if (Math.Abs(fActFps - fFps) > 0.1)
                 {
                     Module1.cv = true;
-                    decimal num3 = new decimal(d);
-                    this.m_numUpDownFramerate.Value = num3;
+                    this.m_numUpDownFramerate.Value = new decimal(fActFps);
                     Module1.cv = false;
                 }
             }
