@@ -20,50 +20,42 @@ namespace IxtaNor
 
         private void Gain_Scroll(object sender, EventArgs e)
         {
-            decimal i = (decimal) this.m_trackbarGain.Value;
-            this.m_numUpDownGain.Value = i;
+            this.m_numUpDownGain.Value = this.m_trackbarGain.Value;
         }
 
         private void Brightness_Scroll(object sender, EventArgs e)
         {
-            decimal i = (decimal) this.m_trackbarBrightness.Value;
-            this.m_numUpDownBrightness.Value = i;
+            this.m_numUpDownBrightness.Value = this.m_trackbarBrightness.Value;
         }
 
         private void Contrast_Scroll(object sender, EventArgs e)
         {
-            decimal i = (decimal) this.m_trackBarContrast.Value;
-            this.m_numUpDownContrast.Value = i;
+            this.m_numUpDownContrast.Value = this.m_trackBarContrast.Value;
         }
 
         private void Exposure_Scroll(object sender, EventArgs e)
         {
-            decimal i = (decimal) this.m_trackBarExposure.Value;
-            this.m_numUpDownExposure.Value = i;
+            this.m_numUpDownExposure.Value = this.m_trackBarExposure.Value;
         }
 
         private void WhiteBalance_Scroll(object sender, EventArgs e)
         {
-            decimal i = (decimal) this.m_trackBarWhiteBalance.Value;
-            this.m_numUpDownWhiteBalance.Value = i;
+            this.m_numUpDownWhiteBalance.Value = this.m_trackBarWhiteBalance.Value;
         }
 
         private void BacklighComp_Scroll(object sender, EventArgs e)
         {
-            decimal i = (decimal) this.m_trackBarBacklightComp.Value;
-            this.m_numUpDownBacklightComp.Value = i;
+            this.m_numUpDownBacklightComp.Value = this.m_trackBarBacklightComp.Value;
         }
 
         private void Sharpness_Scroll(object sender, EventArgs e)
         {
-            decimal i = (decimal) this.m_trackBarSharpness.Value;
-            this.m_numUpDownSharpness.Value = i;
+            this.m_numUpDownSharpness.Value = this.m_trackBarSharpness.Value;
         }
 
         private void GammaCorr_Scroll(object sender, EventArgs e)
         {
-            decimal i = (decimal) this.m_trackBarGammaCorr.Value;
-            this.m_numUpDownGammaCorr.Value = i;
+            this.m_numUpDownGammaCorr.Value = this.m_trackBarGammaCorr.Value;
         }
 
         private void NumUpDownGain_ValueChanged(object sender, EventArgs e)
