@@ -60,38 +60,38 @@ namespace IxtaNor
 
         private void NumUpDownGain_ValueChanged(object sender, EventArgs e)
         {
-            int i = decimal.ToInt32(this.m_numUpDownGain.Value);
+            int nValue = decimal.ToInt32(this.m_numUpDownGain.Value);
             if ((this.m_bUpdateCamParams && (this.m_pAnalogGrabberSettings != null)))
             {
-                this.m_pAnalogGrabberSettings.ADGain = i;
+                this.m_pAnalogGrabberSettings.ADGain = nValue;
             }
-            this.m_trackbarGain.Value = i;
+            this.m_trackbarGain.Value = nValue;
         }
 
         private void NumUpDownBrightness_ValueChanged(object sender, EventArgs e)
         {
-            int i = decimal.ToInt32(this.m_numUpDownBrightness.Value);
+            int nValue = decimal.ToInt32(this.m_numUpDownBrightness.Value);
             if ((this.m_bUpdateCamParams && (this.m_pAnalogGrabberSettings != null)))
             {
-                this.m_pAnalogGrabberSettings.ADOffset = i;
+                this.m_pAnalogGrabberSettings.ADOffset = nValue;
             }
-            this.m_trackbarBrightness.Value = i;
+            this.m_trackbarBrightness.Value = nValue;
         }
 
         private void NumUpDownContrast_ValueChanged(object sender, EventArgs e)
         {
-            int i = decimal.ToInt32(this.m_numUpDownContrast.Value);
+            int nValue = decimal.ToInt32(this.m_numUpDownContrast.Value);
             if (this.m_bUpdateCamParams)
             {
-                this.m_pImgChain.SetContrast(i);
+                this.m_pImgChain.SetContrast(nValue);
             }
-            this.m_trackBarContrast.Value = i;
+            this.m_trackBarContrast.Value = nValue;
         }
 
         private void NumUpDownExposure_ValueChanged(object sender, EventArgs e)
         {
             bool bAuto;
-            int i = decimal.ToInt32(this.m_numUpDownExposure.Value);
+            int nValue = decimal.ToInt32(this.m_numUpDownExposure.Value);
             if (this.m_bUpdateCamParams)
             {
                 if (this.m_checkBoxExposureAuto.CheckState == CheckState.Checked)
@@ -102,15 +102,15 @@ namespace IxtaNor
                 {
                     bAuto = false;
                 }
-                this.m_pImgChain.SetExposure(i, bAuto);
+                this.m_pImgChain.SetExposure(nValue, bAuto);
             }
-            this.m_trackBarExposure.Value = i;
+            this.m_trackBarExposure.Value = nValue;
         }
 
         private void NumUpDownWhiteBalance_ValueChanged(object sender, EventArgs e)
         {
             bool bAuto;
-            int i = decimal.ToInt32(this.m_numUpDownWhiteBalance.Value);
+            int nValue = decimal.ToInt32(this.m_numUpDownWhiteBalance.Value);
             if (this.m_bUpdateCamParams)
             {
                 if (this.m_checkBoxWhiteBalanceAuto.CheckState == CheckState.Checked)
@@ -121,16 +121,16 @@ namespace IxtaNor
                 {
                     bAuto = false;
                 }
-                this.m_pImgChain.SetWhiteBalance(i, bAuto);
+                this.m_pImgChain.SetWhiteBalance(nValue, bAuto);
             }
-            this.m_trackBarWhiteBalance.Value = i;
+            this.m_trackBarWhiteBalance.Value = nValue;
         }
 
         private void NumUpDownBacklightComp_ValueChanged(object sender, EventArgs e)
         {
             bool bAuto;
             bool bEnabled;
-            int i = decimal.ToInt32(this.m_numUpDownBacklightComp.Value);
+            int nValue = decimal.ToInt32(this.m_numUpDownBacklightComp.Value);
             if (this.m_bUpdateCamParams)
             {
                 if (this.m_checkBoxBacklightCompEnabled.CheckState == CheckState.Checked)
@@ -149,29 +149,29 @@ namespace IxtaNor
                 {
                     bAuto = false;
                 }
-                this.m_pImgChain.SetBacklightCompOffset(i, bAuto, bEnabled);
+                this.m_pImgChain.SetBacklightCompOffset(nValue, bAuto, bEnabled);
             }
-            this.m_trackBarBacklightComp.Value = i;
+            this.m_trackBarBacklightComp.Value = nValue;
         }
 
         private void NumUpDownShaprness_ValueChanged(object sender, EventArgs e)
         {
-            int i = decimal.ToInt32(this.m_numUpDownSharpness.Value);
+            int nValue = decimal.ToInt32(this.m_numUpDownSharpness.Value);
             if (this.m_bUpdateCamParams)
             {
-                this.m_pImgChain.SetSharpness(i);
+                this.m_pImgChain.SetSharpness(nValue);
             }
-            this.m_trackBarSharpness.Value = i;
+            this.m_trackBarSharpness.Value = nValue;
         }
 
         private void NumUpDownGammaCorr_ValueChanged(object sender, EventArgs e)
         {
-            int i = decimal.ToInt32(this.m_numUpDownGammaCorr.Value);
+            int nValue = decimal.ToInt32(this.m_numUpDownGammaCorr.Value);
             if (this.m_bUpdateCamParams)
             {
-                this.m_pImgChain.SetGammaCorr(i);
+                this.m_pImgChain.SetGammaCorr(nValue);
             }
-            this.m_trackBarGammaCorr.Value = i;
+            this.m_trackBarGammaCorr.Value = nValue;
         }
 
         private void CheckBoxExposureAuto_CheckedChanged(object sender, EventArgs e)
