@@ -412,28 +412,28 @@ namespace IxtaNor
         private void ButtonAddParamSet_Click(object sender, EventArgs e)
         {
             string param_set_name = null;
-            int num2;
+            int nRet;
             LPKFIPBase.CImgChainParams act_img_chain_params = null;
             NewCamParamSetDlg dlg = null;
             dlg = new NewCamParamSetDlg();
             if (dlg.ShowDialog() == DialogResult.OK)
             {
                 param_set_name = dlg.m_textBoxParamSetName.Text;
-                num2 = -1;
+                nRet = -1;
                 act_img_chain_params = null;
                 if (!string.IsNullOrEmpty(this.m_pParamSets.ActKey))
                 {
                     act_img_chain_params = this.m_pParamSets.get_ParamClass(this.m_pParamSets.ActKey);
                     if (act_img_chain_params != null)
                     {
-                        num2 = this.m_pParamSets.AddParamSet(param_set_name, act_img_chain_params);
+                        nRet = this.m_pParamSets.AddParamSet(param_set_name, act_img_chain_params);
                     }
                 }
-                if (num2 != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
+                if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
                 {
-                    num2 = this.m_pParamSets.AddDefaultParamSet(param_set_name);
+                    nRet = this.m_pParamSets.AddDefaultParamSet(param_set_name);
                 }
-                if (num2 == LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
+                if (nRet == LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
                 {
                     this.m_comboBoxParamSet.Items.Add(param_set_name);
                     this.m_comboBoxParamSet.SelectedIndex = this.m_comboBoxParamSet.FindStringExact(param_set_name);
