@@ -163,7 +163,7 @@ namespace IxtaNor
 			// disabled on later refreshes.
 			nRet = m_pImgChain.GetFps(ref fValue);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 				((Control)m_numUpDownFramerate).Enabled = false;
 			else
 			{
@@ -174,7 +174,7 @@ namespace IxtaNor
 			// ignored because the control is disabled.
 			nRet = m_pImgChain.GetAperture(ref fValue);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 				((Control)m_numUpDownAperture).Enabled = false;
 			else
 			{
@@ -183,7 +183,7 @@ namespace IxtaNor
 
 			nRet = m_pImgChain.GetDigitalGain(ref nValue);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 				((Control)m_numUpDownDigitalGain).Enabled = false;
 			else
 				((NumericUpDown)m_numUpDownDigitalGain).Value = nValue;
@@ -192,7 +192,7 @@ namespace IxtaNor
 			// must then be a valid index into those names, from 0 to NumAcqModes - 1.
 			nRet = m_pImgChain.GetAcqMode(ref nCurPosAcqMode);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 				((Control)m_comboBoxAcqMode).Enabled = false;
 			else
 			{
@@ -231,7 +231,7 @@ namespace IxtaNor
 
 			nRet = m_pImgChain.GetContrast(ref nValue);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 			{
 				((Control)m_numUpDownContrast).Enabled = false;
 				((Control)m_trackBarContrast).Enabled = false;
@@ -244,7 +244,7 @@ namespace IxtaNor
 			// overwrites it before it is read.
 			nRet = m_pImgChain.GetExposure(ref nValue, ref bIsAuto);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 			{
 				((Control)m_numUpDownExposure).Enabled = false;
 				((Control)m_trackBarExposure).Enabled = false;
@@ -262,7 +262,7 @@ namespace IxtaNor
 
 			nRet = m_pImgChain.GetWhiteBalance(ref nValue, ref bIsAuto);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 			{
 				((Control)m_numUpDownWhiteBalance).Enabled = false;
 				((Control)m_trackBarWhiteBalance).Enabled = false;
@@ -282,7 +282,7 @@ namespace IxtaNor
 			// its own check box.
 			nRet = m_pImgChain.GetBacklightCompOffset(ref nValue, ref bIsAuto, ref bIsOffsetEnabled);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 			{
 				((Control)m_numUpDownBacklightComp).Enabled = false;
 				((Control)m_trackBarBacklightComp).Enabled = false;
@@ -306,7 +306,7 @@ namespace IxtaNor
 
 			nRet = m_pImgChain.GetSharpness(ref nValue);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 			{
 				((Control)m_numUpDownSharpness).Enabled = false;
 				((Control)m_trackBarSharpness).Enabled = false;
@@ -316,7 +316,7 @@ namespace IxtaNor
 
 			nRet = m_pImgChain.GetGammaCorr(ref nValue);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 			{
 				((Control)m_numUpDownGammaCorr).Enabled = false;
 				((Control)m_trackBarGammaCorr).Enabled = false;
@@ -331,7 +331,7 @@ namespace IxtaNor
 
 			nRet = m_pImgChain.GetROI(ref nOffsX, ref nOffsY, ref nSizeX, ref nSizeY);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 			{
 				((Control)m_numUpDownROIOffsX).Enabled = false;
 				((Control)m_numUpDownROIOffsY).Enabled = false;
@@ -353,7 +353,7 @@ namespace IxtaNor
 
 			nRet = m_pImgChain.GetGainRGB(ref GainRGB);
 
-			if (nRet != 0)
+			if (nRet != LPKFIPBase.IImgChainErrors.CAMCTRL_NOERR)
 			{
 				((Control)m_numUpDownGainRed).Enabled = false;
 				((Control)m_numUpDownGainGreen).Enabled = false;
