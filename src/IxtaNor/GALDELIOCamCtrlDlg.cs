@@ -527,7 +527,7 @@ namespace IxtaNor
 
 				// The entries are added in array order, which keeps combo box index equal to the
 				// MirrorAndRotate value.
-				object[] objectZozi = new object[]
+				object[] aMirrRotItems = new object[]
                         {
                             m_strMirrRot[0],
                             m_strMirrRot[1],
@@ -537,7 +537,7 @@ namespace IxtaNor
                             m_strMirrRot[5],
                             m_strMirrRot[6],
                             m_strMirrRot[7]};
-                ((ComboBox)m_comboBoxMirrorRotate).Items.AddRange(objectZozi);
+                ((ComboBox)m_comboBoxMirrorRotate).Items.AddRange(aMirrRotItems);
 
 				success = true;
 			}
