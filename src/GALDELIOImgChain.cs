@@ -228,25 +228,25 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     ///   
     private int CalcSnapTimeout()
     {
-        double framerate = 1.0;
-        int timeout_ms = 10000;
+        double fFrameRate = 1.0;
+        int nTimeoutMs = 10000;
 
-        int err = GetFps(ref framerate);
+        int nRet = GetFps(ref fFrameRate);
 
-        if (0 == err)
+        if (IImgChainErrors.CAMCTRL_NOERR == nRet)
         {
             // A zero or negative rate would divide by zero or give a negative timeout, so it is
             // treated as 1 fps, which gives 10000 ms.
-            if (framerate <= 0)
-                framerate = 1.0;
+            if (fFrameRate <= 0)
+                fFrameRate = 1.0;
 
             // The timeout is ten frame periods, rounded to the nearest millisecond. At 25 fps this
             // gives (int)(0.5 + 400) = 400 ms, and at 0.5 fps it gives 20000 ms. If GetFps fails,
             // the default of 10000 ms is kept.
-            timeout_ms = (int)(0.5 + 10000.0 / framerate);
+            nTimeoutMs = (int)(0.5 + 10000.0 / fFrameRate);
         }
 
-        return timeout_ms;
+        return nTimeoutMs;
     }
 
 
