@@ -1213,16 +1213,16 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         // getter returns 0, which means the camera supports that setting. Unsupported settings are
         // skipped silently.
         GetActCamParams(ref oldCamParams);
-        if (0 == GetFps(ref curCamParams.fFrameRate))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetFps(ref curCamParams.fFrameRate))
             SetFps(oldCamParams.fFrameRate);
 
-        if (0 == GetAcqMode(ref curCamParams.nAcqMode))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetAcqMode(ref curCamParams.nAcqMode))
             SetAcqMode(oldCamParams.nAcqMode);
 
-        if (0 == GetDigitalGain(ref curCamParams.nDigitalGain))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetDigitalGain(ref curCamParams.nDigitalGain))
             SetDigitalGain(oldCamParams.nDigitalGain);
 
-        if (0 == GetAperture(ref curCamParams.fAperture))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetAperture(ref curCamParams.fAperture))
             SetAperture(oldCamParams.fAperture);
 
         //  Call needed for setting lighting! We cant determine lighting from camera - hw, so do it directly!
@@ -1244,10 +1244,10 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
                 m_pIFAnalogGrabberSettings.ADOffset = oldCamParams.nBrightness;
         }
 
-        if (0 == GetContrast(ref curCamParams.nContrast))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetContrast(ref curCamParams.nContrast))
             SetContrast(oldCamParams.nContrast);
 
-        if (0 == GetExposure(ref curCamParams.nExposure, ref bDummyLock))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetExposure(ref curCamParams.nExposure, ref bDummyLock))
         {
             if (oldCamParams.nExposureAuto != 0)
                 bDisableAuto = true;
@@ -1257,7 +1257,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
             SetExposure(oldCamParams.nExposure, bDisableAuto);
         }
 
-        if (0 == GetWhiteBalance(ref curCamParams.nWhiteBalance, ref bDummyLock))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetWhiteBalance(ref curCamParams.nWhiteBalance, ref bDummyLock))
         {
             if (oldCamParams.nWhiteBalanceAuto != 0)
                 bDisableAuto = true;
@@ -1267,13 +1267,13 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
             SetWhiteBalance(oldCamParams.nWhiteBalance, bDisableAuto);
         }
 
-        if (0 == GetSharpness(ref curCamParams.nSharpness))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetSharpness(ref curCamParams.nSharpness))
             SetSharpness(oldCamParams.nSharpness);
 
-        if (0 == GetGammaCorr(ref curCamParams.nGammaCorr))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetGammaCorr(ref curCamParams.nGammaCorr))
             SetGammaCorr(oldCamParams.nGammaCorr);
 
-        if (0 == GetBacklightCompOffset(ref curCamParams.nBlCompOffset, ref bDisableAutoReturned, ref bDummyLock))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetBacklightCompOffset(ref curCamParams.nBlCompOffset, ref bDisableAutoReturned, ref bDummyLock))
         {
             if (oldCamParams.nBlCompEnable != 0)
                 bDisableAuto = true;
@@ -1288,7 +1288,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         oRGBin = new IPRGB();
         oRGB = new IPRGB();
 
-        if (0 == GetGainRGB(ref oRGBin))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetGainRGB(ref oRGBin))
         {
             oRGB.red = oldCamParams.nGainRed;
             oRGB.green = oldCamParams.nGainGreen;
