@@ -1196,16 +1196,16 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     {
         int nRetVal = 0;
 
-        int nTemp;
-        bool bDisableAuto, bDisableAutoReturned, bDummyLock;
+        int nMirrorAndRotate;
+        bool bAutoOrEnabled, bBlCompAuto, bDummy;
 
         TImgChainParams curCamParams;
 
         TImgChainParams oldCamParams;
 
-        bDummyLock = false;
-        bDisableAutoReturned = false;
-        bDisableAuto = false;
+        bDummy = false;
+        bBlCompAuto = false;
+        bAutoOrEnabled = false;
         oldCamParams = new TImgChainParams();
         curCamParams = new TImgChainParams();
 
@@ -1230,10 +1230,10 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
         // A negative stored mirror/rotate mode is replaced by 0.
         if (oldCamParams.nMirrorAndRotate >= 0)
-            nTemp = oldCamParams.nMirrorAndRotate;
+            nMirrorAndRotate = oldCamParams.nMirrorAndRotate;
         else
-            nTemp = 0;
-        this.MirrorAndRotate = nTemp;
+            nMirrorAndRotate = 0;
+        this.MirrorAndRotate = nMirrorAndRotate;
 
         if (m_pIFAnalogGrabberSettings != null)
         {
@@ -1247,24 +1247,24 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         if (IImgChainErrors.CAMCTRL_NOERR == GetContrast(ref curCamParams.nContrast))
             SetContrast(oldCamParams.nContrast);
 
-        if (IImgChainErrors.CAMCTRL_NOERR == GetExposure(ref curCamParams.nExposure, ref bDummyLock))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetExposure(ref curCamParams.nExposure, ref bDummy))
         {
             if (oldCamParams.nExposureAuto != 0)
-                bDisableAuto = true;
+                bAutoOrEnabled = true;
             else
-                bDisableAuto = false;
+                bAutoOrEnabled = false;
 
-            SetExposure(oldCamParams.nExposure, bDisableAuto);
+            SetExposure(oldCamParams.nExposure, bAutoOrEnabled);
         }
 
-        if (IImgChainErrors.CAMCTRL_NOERR == GetWhiteBalance(ref curCamParams.nWhiteBalance, ref bDummyLock))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetWhiteBalance(ref curCamParams.nWhiteBalance, ref bDummy))
         {
             if (oldCamParams.nWhiteBalanceAuto != 0)
-                bDisableAuto = true;
+                bAutoOrEnabled = true;
             else
-                bDisableAuto = false;
+                bAutoOrEnabled = false;
 
-            SetWhiteBalance(oldCamParams.nWhiteBalance, bDisableAuto);
+            SetWhiteBalance(oldCamParams.nWhiteBalance, bAutoOrEnabled);
         }
 
         if (IImgChainErrors.CAMCTRL_NOERR == GetSharpness(ref curCamParams.nSharpness))
@@ -1273,14 +1273,14 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         if (IImgChainErrors.CAMCTRL_NOERR == GetGammaCorr(ref curCamParams.nGammaCorr))
             SetGammaCorr(oldCamParams.nGammaCorr);
 
-        if (IImgChainErrors.CAMCTRL_NOERR == GetBacklightCompOffset(ref curCamParams.nBlCompOffset, ref bDisableAutoReturned, ref bDummyLock))
+        if (IImgChainErrors.CAMCTRL_NOERR == GetBacklightCompOffset(ref curCamParams.nBlCompOffset, ref bBlCompAuto, ref bDummy))
         {
             if (oldCamParams.nBlCompEnable != 0)
-                bDisableAuto = true;
+                bAutoOrEnabled = true;
             else
-                bDisableAuto = false;
+                bAutoOrEnabled = false;
 
-            SetBacklightCompOffset(oldCamParams.nBlCompOffset, bDisableAutoReturned, bDisableAuto);
+            SetBacklightCompOffset(oldCamParams.nBlCompOffset, bBlCompAuto, bAutoOrEnabled);
         }
 
         IPRGB oRGBin, oRGB;
