@@ -1311,8 +1311,8 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     /// </summary>
     void GetRelevantCamSettingsFromHardware(CImgChainParams cip)
     {
-        bool blDisableAutoReturned, blDummyLock;
-        int nDisableAutoReturned;
+        bool bAuto, bBlCompEnabled;
+        int nBlCompEnable;
         // Without the analog grabber settings interface, nothing is read, and the passed parameter
         // set stays unchanged.
         if (m_pIFAnalogGrabberSettings == null)
@@ -1327,42 +1327,42 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         cip.ParamSet.nBrightness = m_pIFAnalogGrabberSettings.ADOffset;
 
         this.GetContrast(ref cip.ParamSet.nContrast);
-        blDisableAutoReturned = false;
-        blDummyLock = false;
-        GetBacklightCompOffset(ref cip.ParamSet.nBlCompOffset, ref blDisableAutoReturned, ref blDummyLock);
-        nDisableAutoReturned = 0;
-        if (blDummyLock)
+        bAuto = false;
+        bBlCompEnabled = false;
+        GetBacklightCompOffset(ref cip.ParamSet.nBlCompOffset, ref bAuto, ref bBlCompEnabled);
+        nBlCompEnable = 0;
+        if (bBlCompEnabled)
         {
-            nDisableAutoReturned = 1;
+            nBlCompEnable = 1;
         }
         else
         {
-            nDisableAutoReturned = 0;
+            nBlCompEnable = 0;
         }
-        cip.ParamSet.nBlCompEnable = nDisableAutoReturned;
-        this.GetExposure(ref cip.ParamSet.nExposure, ref blDisableAutoReturned);
-        int tmpNExpAuto;
+        cip.ParamSet.nBlCompEnable = nBlCompEnable;
+        this.GetExposure(ref cip.ParamSet.nExposure, ref bAuto);
+        int nExposureAuto;
         // The auto flags are stored as ints: 1 when the getter reports true, otherwise 0.
-        if (blDisableAutoReturned)
+        if (bAuto)
         {
-            tmpNExpAuto = 1;
+            nExposureAuto = 1;
         }
         else
         {
-            tmpNExpAuto = 0;
+            nExposureAuto = 0;
         }
-        cip.ParamSet.nExposureAuto = tmpNExpAuto;
-        this.GetWhiteBalance(ref cip.ParamSet.nWhiteBalance, ref blDisableAutoReturned);
-        int tmpNWBAuto;
-        if (blDisableAutoReturned)
+        cip.ParamSet.nExposureAuto = nExposureAuto;
+        this.GetWhiteBalance(ref cip.ParamSet.nWhiteBalance, ref bAuto);
+        int nWhiteBalanceAuto;
+        if (bAuto)
         {
-            tmpNWBAuto = 1;
+            nWhiteBalanceAuto = 1;
         }
         else
         {
-            tmpNWBAuto = 0;
+            nWhiteBalanceAuto = 0;
         }
-        cip.ParamSet.nWhiteBalanceAuto = tmpNWBAuto;
+        cip.ParamSet.nWhiteBalanceAuto = nWhiteBalanceAuto;
         this.GetSharpness(ref cip.ParamSet.nSharpness);
         this.GetGammaCorr(ref cip.ParamSet.nGammaCorr);
 
