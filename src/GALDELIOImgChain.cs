@@ -835,15 +835,15 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     {
         get
         {
-            string tmp_Val = null;
+            string strRetVal = null;
             Lock();
 
             // string.Copy throws on null, so the getter fails if the setter was ever given null.
-            tmp_Val = string.Copy(m_strRoleName);
+            strRetVal = string.Copy(m_strRoleName);
 
             Unlock();
 
-            return tmp_Val;
+            return strRetVal;
         }
         set
         {
@@ -864,14 +864,14 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     {
         get
         {
-            int tmp_Val = 0;
+            int nRet = 0;
             Lock();
 
-            tmp_Val = m_nInstanceIndex;
+            nRet = m_nInstanceIndex;
 
             Unlock();
 
-            return tmp_Val;
+            return nRet;
         }
         set
         {
@@ -1027,14 +1027,14 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            bool tmp_Val;
+            bool bRet;
             Lock();
 
-            tmp_Val = m_bEALock;
+            bRet = m_bEALock;
 
             Unlock();
 
-            return tmp_Val;
+            return bRet;
         }
     }
 
@@ -1491,16 +1491,16 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     {
         get
         {
-            string tmp_Val = null;
+            string strRetVal = null;
             Lock();
 
             // string.Copy throws when no key has been activated yet, because the key is null after
             // construction.
-            tmp_Val = string.Copy(m_strActCamParamsKey);
+            strRetVal = string.Copy(m_strActCamParamsKey);
 
             Unlock();
 
-            return tmp_Val;
+            return strRetVal;
         }
     }
 
