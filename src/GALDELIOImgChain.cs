@@ -2097,20 +2097,17 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     public virtual IntPtr PreProcessImage(IntPtr pImg)
     {
         CLPKFPreProcImage* ppImage;
-        IntPtr nRet, nRetVal0, nRetVal1, nRetVal2;
+        IntPtr pRet;
 
         if (!IsInitialized())
         {
             raise_OnImgChainError(
                 GenerateErrorCont(IImgChainErrors.CAMCTRL_NOT_INITIALIZED));
 
-            nRetVal0 = new IntPtr(0);
-
-            return nRetVal0;
+            return new IntPtr(0);
         }
 
-        nRetVal1 = new IntPtr(0);
-        nRet = nRetVal1;
+        pRet = new IntPtr(0);
 
         Lock();
 
@@ -2122,8 +2119,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
         if (ppImage != null)
         {
-            nRetVal2 = new IntPtr(((void*)NativeHal.PreProcProcessImage(ppImage, (byte*)(pImg.ToPointer()))));
-            nRet = nRetVal2;
+            pRet = new IntPtr(NativeHal.PreProcProcessImage(ppImage, (byte*)(pImg.ToPointer())));
         }
 
         Unlock();
@@ -2134,7 +2130,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
                 GenerateErrorCont(IImgChainErrors.CAMCTRL_ERROR_ACCESS));
         }
 
-        return nRet;
+        return pRet;
     }
 
 
@@ -2172,16 +2168,14 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         [MarshalAs(UnmanagedType.U1)] bool bDoPreProc, 
         [MarshalAs(UnmanagedType.U1)] bool bSnapOnDemand)
     {
-        IntPtr nRet, nRetVal0, nRetVal1, nRetVal2, nRetVal3;
+        IntPtr pImg;
 
         if (!IsInitialized())
         {
             raise_OnImgChainError(
                 GenerateErrorCont(IImgChainErrors.IMGGRAB_GRABBER_NOT_INITIALIZED));
 
-            nRetVal0 = new IntPtr(0);
-
-            return nRetVal0;
+            return new IntPtr(0);
         }
 
         // A single snap is refused while continuous acquisition is running and not suspended.
@@ -2190,9 +2184,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
             raise_OnImgChainError(
                 GenerateErrorCont(IImgChainErrors.IMGGRAB_ERROR_CONTSNAP_RUNNING_DURING_SINGLE_SNAP));
 
-            nRetVal1 = new IntPtr(0);
-
-            return nRetVal1;
+            return new IntPtr(0);
         }
 
         // IsSnapODSupported always returns false, so any call with bSnapOnDemand set ends here
@@ -2202,27 +2194,24 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
             raise_OnImgChainError(
                 GenerateErrorCont(IImgChainErrors.IMGGRAB_ERROR_SNAPONDEMAND_NOT_SUPPORTED));
 
-            nRetVal2 = new IntPtr(0);
-
-            return nRetVal2;
+            return new IntPtr(0);
         }
 
         Lock();
 
         SetMyChannelIfNotActive();
 
-        nRetVal3 = new IntPtr(((void*)NativeHal.GrabberSnap(m_poGrabber, false, CalcSnapTimeout())));
-        nRet = nRetVal3;
+        pImg = new IntPtr(NativeHal.GrabberSnap(m_poGrabber, false, CalcSnapTimeout()));
         // Preprocessing runs only on a non-null frame. It takes the lock again from inside this
         // locked section.
-        if (bDoPreProc && (nRet != IntPtr.Zero))
+        if (bDoPreProc && (pImg != IntPtr.Zero))
         {
-            nRet = PreProcessImage(nRet);
+            pImg = PreProcessImage(pImg);
         }
 
         Unlock();
 
-        return nRet;
+        return pImg;
     }
 
 
@@ -2350,10 +2339,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         else
         {
             //raise error handler
-            IntPtr nRetVal0;
-            nRetVal0 = new IntPtr(0);
-
-            raise_OnSnapReady(nRetVal0,
+            raise_OnSnapReady(new IntPtr(0),
                                 0,
                                 0,
                                 0,
