@@ -2635,12 +2635,9 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         else
         {
             Lock();
-            void * temp_LPKFHALWrapper_CSharp_voidptr ;
             // The native grabber receives the raw OS handle. The EventWaitHandle must stay alive
             // while the grabber may signal it.
-            IntPtr temp_LPKFHALWrapper_CSharp_ptr = hHandle.Handle;
-            temp_LPKFHALWrapper_CSharp_voidptr = temp_LPKFHALWrapper_CSharp_ptr.ToPointer();
-            NativeHal.GrabberSetStartNextSnapEvent(m_poGrabber, temp_LPKFHALWrapper_CSharp_voidptr);
+            NativeHal.GrabberSetStartNextSnapEvent(m_poGrabber, hHandle.Handle.ToPointer());
 
             Unlock();
         }
