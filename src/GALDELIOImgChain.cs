@@ -2407,10 +2407,8 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
             else
             {
                 Lock();
-                int nValue = (int)NativeHal.GrabberGetLastFrameNumber(m_poGrabber);
+                nRet = NativeHal.GrabberGetLastFrameNumber(m_poGrabber);
                 Unlock();
-
-                nRet = (uint)nValue;
             }
 
             return nRet;
@@ -2737,10 +2735,8 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         else
         {
             Lock();
-            int nValue = NativeHal.GrabberSetContinuousAcqThreadPriority(m_poGrabber, nPriority);
+            nRet = NativeHal.GrabberSetContinuousAcqThreadPriority(m_poGrabber, nPriority);
             Unlock();
-
-            nRet = nValue;
         }
 
         return nRet;
