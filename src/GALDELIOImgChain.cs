@@ -2660,7 +2660,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         if (ContinousAcqRuns)
         {
             // call HAL-stop
-            int nRetval = NativeHal.GrabberStopContinuousAcq(m_poGrabber, bAbort);
+            int nHalRet = NativeHal.GrabberStopContinuousAcq(m_poGrabber, bAbort);
 
             Lock();
 
@@ -2678,7 +2678,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
 
             //  check result of StopContinousAcq
-            if (nRetval != 0)
+            if (nHalRet != NativeHal.HAL_NOERR)
             {
                 raise_OnImgChainError(
                     GenerateErrorCont(IImgChainErrors.IMGGRAB_TIMEOUT));
