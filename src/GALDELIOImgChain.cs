@@ -2043,7 +2043,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
                 ppImage = NativeHal.GrabberGetPreProcImage(m_poGrabber);
 
                 if (ppImage != null)
-                    nRet = (int)NativeHal.PreProcGetMirrorAndRotate(ppImage);
+                    nRet = NativeHal.PreProcGetMirrorAndRotate(ppImage);
 
                 Unlock();
 
@@ -2841,8 +2841,8 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
         //  Get the MidOffsets
         Lock();
-        nMidX = (int)(m_pROI.ROI.nWidth /2);
-        nMidY = (int)(m_pROI.ROI.nHeight /2);
+        nMidX = m_pROI.ROI.nWidth /2;
+        nMidY = m_pROI.ROI.nHeight /2;
         Unlock();
 
         //	transform world coordinates to pixels
@@ -2896,8 +2896,8 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         this.GetActCamParams(ref camparams);
 
         Lock();
-        nMaxX = (int)m_pROI.ROI.nWidth;
-        nMaxY = (int)m_pROI.ROI.nHeight;
+        nMaxX = m_pROI.ROI.nWidth;
+        nMaxY = m_pROI.ROI.nHeight;
 
         Unlock();
 
