@@ -311,9 +311,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     /// One should never release the receiving object
     CErrorContainer GenerateErrorCont(int eErr)
     {
-        CErrorContainer pErrContRet = GenerateErrorCont(eErr,"");
-
-        return pErrContRet;
+        return GenerateErrorCont(eErr,"");
     }
 
     /////////////////////////////////////////////////////////////////////////
@@ -1111,8 +1109,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            bool rtnVal = IsInitialized();
-            return rtnVal;
+            return IsInitialized();
         }
     }
 
@@ -1459,7 +1456,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         Lock();
 
         // The result of SetParamSet is discarded, so a failed store is not reported to the caller.
-        bool rtnVal = m_pCamParamSetMap.SetParamSet(strKey, pParamClass.ParamSet);
+        m_pCamParamSetMap.SetParamSet(strKey, pParamClass.ParamSet);
 
         Unlock();
     }
@@ -1778,8 +1775,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            bool rtnVal = GrabberInitialized;
-            return rtnVal;
+            return GrabberInitialized;
         }
     }
 
@@ -1881,9 +1877,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
     public virtual int SetLighting(double fLighting)
     {
-        int nRetVal = raise_SetLightingRequest(fLighting);
-
-        return nRetVal;
+        return raise_SetLightingRequest(fLighting);
     }
 
 
@@ -2143,9 +2137,7 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         [return: MarshalAs(UnmanagedType.U1)]
         get
         {
-            bool bRetVal = false;
-
-            return bRetVal;
+            return false;
         }
     }
 
