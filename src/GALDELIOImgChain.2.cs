@@ -429,19 +429,19 @@ public unsafe partial class GALDELIOImgChain
     protected virtual void raise_OnSnapReady(IntPtr pImg, int nWidth, int nHeight, int nBytesPerPixel,
                                              IImgAcquisition.EImgChainColorMode eColorMode, IErrorContainer pErrCont)
     {
-        IImgAcquisition.SnapReady tmp = _OnSnapReady_event;
+        IImgAcquisition.SnapReady pHandler = _OnSnapReady_event;
 
-        if (tmp != null)
-            tmp(pImg, nWidth, nHeight, nBytesPerPixel, eColorMode, pErrCont);
+        if (pHandler != null)
+            pHandler(pImg, nWidth, nHeight, nBytesPerPixel, eColorMode, pErrCont);
     }
 
 
     protected virtual void raise_OnAcqStateChanged(IImgAcquisition.EAcqState eState)
     {
-        IImgAcquisition.AcqStateChanged tmp = _OnAcqStateChanged_event;
+        IImgAcquisition.AcqStateChanged pHandler = _OnAcqStateChanged_event;
 
-        if (tmp != null)
-            tmp(eState);
+        if (pHandler != null)
+            pHandler(eState);
     }
 
     #endregion 'private members'
