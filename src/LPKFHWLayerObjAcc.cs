@@ -13,22 +13,22 @@ internal class LPKFHWLayerObjAcc : IDisposable
 
     public unsafe IntPtr GetActiveCameraControl()
     {
-        IntPtr ptr2;
+        IntPtr pCameraControl;
         this.Lock();
         // The lock is released before returning, so the pointer can go stale once another holder
         // changes the active device.
-        ptr2 = new IntPtr((void*) Module1.GetActiveCameraControl_());
+        pCameraControl = new IntPtr((void*) Module1.GetActiveCameraControl_());
         this.Unlock();
-        return ptr2;
+        return pCameraControl;
     }
 
     public unsafe IntPtr GetActiveGrabber()
     {
-        IntPtr ptr2;
+        IntPtr pGrabber;
         this.Lock();
-        ptr2 = new IntPtr((void*) Module1.GetActiveGrabber_());
+        pGrabber = new IntPtr((void*) Module1.GetActiveGrabber_());
         this.Unlock();
-        return ptr2;
+        return pGrabber;
     }
 
     public void Dispose()
