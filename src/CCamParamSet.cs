@@ -13,13 +13,13 @@ public partial class CCamParamSet : IDisposable
 
     /// <summary>
     /// The temporary PersistParam is disposed when the read returns, and it passes back the
-    /// strategy's result flag through ret.
+    /// strategy's result flag through bRet.
     /// </summary>
-    private ValueType GetValue(string strKey, PersistStrategyBase strat, ValueType defVal, ref bool ret)
+    private ValueType GetValue(string strKey, PersistStrategyBase strat, ValueType defVal, ref bool bRet)
     {
-        using (PersistParam value = new PersistParam(strKey, strat))
+        using (PersistParam pPersistParam = new PersistParam(strKey, strat))
         {
-            return value.Read(defVal, ref ret);
+            return pPersistParam.Read(defVal, ref bRet);
         }
     }
     /// <summary>
@@ -27,9 +27,9 @@ public partial class CCamParamSet : IDisposable
     /// </summary>
     private bool SetValue(ValueType val, string strKey, PersistStrategyBase strat)
     {
-        using (PersistParam value = new PersistParam(strKey, strat))
+        using (PersistParam pPersistParam = new PersistParam(strKey, strat))
         {
-            return value.Write(val);
+            return pPersistParam.Write(val);
         }
     }
     #region construction/deconstruction
