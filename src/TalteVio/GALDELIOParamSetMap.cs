@@ -749,8 +749,8 @@ namespace TalteVio
 	    {
             
 		    int i;
-            string nKeyName = null;
-            nKeyName=null;
+            string strKeyName = null;
+            strKeyName=null;
             Lock();
             if((nIdx>=0)&&(nIdx<m_mapParams.Count))
             {
@@ -763,11 +763,11 @@ namespace TalteVio
                 if(bMore)
                 {
                     KeyValuePair<string, CCamParamSet> p = itMap.Current;
-                    nKeyName = p.Key;
+                    strKeyName = p.Key;
                 }
             }
             Unlock();
-            return nKeyName;
+            return strKeyName;
         }
         /// <summary>
         /// nIdx is ignored; the returned live key collection is read without the lock, so later
@@ -852,12 +852,12 @@ namespace TalteVio
         /// </summary>
         public int GetDataLen()
         {
-            ValueType v=null;
-            v = new LPKFIPBase.TImgChainParams();
-            int k = System.Runtime.InteropServices.Marshal.SizeOf((v).GetType());
-            IDisposable id = v as IDisposable;
-            if(id!=null) id.Dispose();
-            return  k;
+            ValueType pParams=null;
+            pParams = new LPKFIPBase.TImgChainParams();
+            int nSize = System.Runtime.InteropServices.Marshal.SizeOf((pParams).GetType());
+            IDisposable pDisposable = pParams as IDisposable;
+            if(pDisposable!=null) pDisposable.Dispose();
+            return  nSize;
         }
         public virtual bool Write(ValueType val)
         {
