@@ -39,8 +39,7 @@ public partial class CCamParamSet : IDisposable
     /// </summary>
     public CCamParamSet(string strFileName, string strSection, string strRoot, ValueType pParams)
     {
-        IntPtr nullptr = new IntPtr(0);
-        m_lock = nullptr;
+        m_lock = new IntPtr(0);
         m_persistCamParamsXml = new XmlPersistStrategy(strFileName, strSection, strRoot);
         m_ParamsCam = pParams;
     }

@@ -76,8 +76,7 @@ namespace TalteVio
             m_pSectionNamesRequestDelegate = null;
             // A boxed IntPtr gives each map its own lock object, so two maps never block each
             // other.
-            IntPtr nullptr = new IntPtr(0);
-            m_lock=nullptr;
+            m_lock=new IntPtr(0);
             m_strSectionBaseName = String.Copy(strSectionBaseName);
             m_strRoot = String.Copy(strRoot);
             // The map starts empty; sets are added by Load.
@@ -611,8 +610,7 @@ namespace TalteVio
         protected Dictionary<string, CCamParamSet> m_mapParams;
         public ParamSetMap()
         {
-            ValueType nullPtr=new IntPtr(0);
-            m_lock = nullPtr;
+            m_lock = new IntPtr(0);
             m_mapParams = new Dictionary<string, CCamParamSet>();
         }
         
@@ -898,8 +896,7 @@ class GALDELIOImgChainSync : IDisposable
 
         static GALDELIOImgChainSync()
         {
-            IntPtr nullptr = new IntPtr(0);
-            m_lock = nullptr;
+            m_lock = new IntPtr(0);
         }
         public void LPKFICLock()
         {
@@ -924,8 +921,7 @@ class GALDELIOImgChainEASync
 
     static GALDELIOImgChainEASync()
     {
-        IntPtr nullptr = new IntPtr(0);
-        m_lock = nullptr;
+        m_lock = new IntPtr(0);
     }
     public void EALock()
     {
