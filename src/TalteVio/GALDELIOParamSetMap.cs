@@ -164,8 +164,7 @@ namespace TalteVio
                 pCamParamSet = Get(strKey);
                 // A fresh TImgChainParams is used as the initial block of a set created for an
                 // unknown key.
-                TImgChainParams TImgChain = new TImgChainParams();
-                pParams = TImgChain;
+                pParams = new TImgChainParams();
                 if (pCamParamSet == null)
                 {
                     retVal = MakeAndAddParamSet(strKey, pParams, true);
@@ -336,8 +335,7 @@ internal class CCamParamSetMap : ParamSetMapBase
         /// </summary>
         private string[] OnSectionNamesRequest(int nMaxChars, string strFileName, ref uint nFound)
         {
-            string[] SectionList = CPersistXmlHelper.GetSectionNames(nMaxChars, strFileName, ref nFound);
-            return SectionList;
+            return CPersistXmlHelper.GetSectionNames(nMaxChars, strFileName, ref nFound);
         }
         #region member functions
 
