@@ -80,8 +80,7 @@ public abstract class ImageChainInitXml : PluginConfigurationXML, IImagingInitDa
     {
         get
         {
-            int InstanceIndexBuffer = m_nInstanceIndex;
-            return InstanceIndexBuffer;
+            return m_nInstanceIndex;
         }
         set { m_nInstanceIndex = value; }
     }
@@ -99,8 +98,7 @@ public class MainCameraInitXml : ImageChainInitXml
     {
         get
         {
-            string RoleBuffer = "MainCamera";
-            return RoleBuffer;
+            return "MainCamera";
         }
     }
 
@@ -126,8 +124,7 @@ public class BoardmasterCameraInitXml : ImageChainInitXml
     {
         get
         {
-            string RoleBuffer = "BoardmasterCamera";
-            return RoleBuffer;
+            return "BoardmasterCamera";
         }
     }
 
@@ -153,8 +150,7 @@ public class ProtomatCameraInitXml : ImageChainInitXml
     {
         get
         {
-            string RoleBuffer = "ProtomatCamera";
-            return RoleBuffer;
+            return "ProtomatCamera";
         }
     }
 
@@ -181,8 +177,7 @@ public class WebCameraInitXml : ImageChainInitXml
     {
         get
         {
-            string RoleBuffer = "WebCamera";
-            return RoleBuffer;
+            return "WebCamera";
         }
     }
 
@@ -208,8 +203,7 @@ public class FiducialCameraInitXml : ImageChainInitXml
     {
         get
         {
-            string RoleBuffer = "FiducialCamera";
-            return RoleBuffer;
+            return "FiducialCamera";
         }
     }
 
@@ -236,8 +230,7 @@ public class FiducialCameraInitXml : ImageChainInitXml
 	{ 
 		get 
 		{ 
-			string RoleBuffer = "ImageFileSequence"; 
-			return RoleBuffer; 
+			return "ImageFileSequence"; 
 		}
 	} 
   
