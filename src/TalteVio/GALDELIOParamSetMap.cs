@@ -357,8 +357,7 @@ internal class CCamParamSetMap : ParamSetMapBase
         /// </summary>
         public override string GetParamFileName()
         {
-            string strFile = "CamParams.xml";
-            return strFile;
+            return "CamParams.xml";
         }
         #endregion
     }
