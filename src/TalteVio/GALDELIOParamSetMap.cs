@@ -529,7 +529,7 @@ namespace TalteVio
                     {
                         if (String.Compare(list[i].Name, this.m_strSection) == 0)
                         {
-                            sectioNode = (XmlNode)list[i];
+                            sectioNode = list[i];
                         }
                     }
                     if (sectioNode != null)
