@@ -476,7 +476,7 @@ namespace TalteVio
             XmlNodeList list = null;
             XmlNode keyNode = null;
             XmlNode objNewData = null;
-            XmlTextReader objXmlDocFileStream = null;
+            XmlTextReader objFileReader = null;
             StreamWriter objDataOut = null;
 
             pNode = null;
@@ -487,14 +487,14 @@ namespace TalteVio
                 objDoc = new XmlDocument();
                 // The reader is created before the file is checked; it is only read when the file
                 // exists, so a missing file gives an empty document.
-                objXmlDocFileStream = new XmlTextReader(m_strFileName);
-                objXmlDocFileStream.WhitespaceHandling = WhitespaceHandling.None;
+                objFileReader = new XmlTextReader(m_strFileName);
+                objFileReader.WhitespaceHandling = WhitespaceHandling.None;
                 // With no resolver, external entities and DTDs are not fetched while loading.
-                objXmlDocFileStream.XmlResolver = null;
-                if (File.Exists(m_strFileName)) objDoc.Load(objXmlDocFileStream);
+                objFileReader.XmlResolver = null;
+                if (File.Exists(m_strFileName)) objDoc.Load(objFileReader);
                 // The reader must be closed before the StreamWriter below opens the same file for
                 // truncation.
-                objXmlDocFileStream.Close();
+                objFileReader.Close();
                 pNode = null;
                 bool append = true;
                 pNode = objDoc.DocumentElement;
@@ -580,7 +580,7 @@ namespace TalteVio
             finally
             {
                 // Closed on every path, also when loading or writing throws.
-                if (objXmlDocFileStream != null) objXmlDocFileStream.Close();
+                if (objFileReader != null) objFileReader.Close();
                 if (objDataOut != null) objDataOut.Close();
             }
             return true;
