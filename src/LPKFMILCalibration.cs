@@ -30,7 +30,7 @@ internal class LPKFMILCalibration : IImgCalibration, IDisposable
     /// <summary>
     /// Returns null when no buffer arrives within the timeout or no snap completes.
     /// </summary>
-    unsafe private GALDELIOImage GrabNewImage(IImgChain pImgChain, uint pTimeout)
+    unsafe private GALDELIOImage GrabNewImage(IImgChain pImgChain, uint nTimeout)
     {
         GALDELIOImage tImage = null;
         tImage = null;
@@ -48,8 +48,8 @@ internal class LPKFMILCalibration : IImgCalibration, IDisposable
         {
             // The first synced call's result is discarded; only the second one, with its flag set,
             // supplies the buffer.
-            IntPtr pDummyBuffer = pImgChain.GetLastBufferSynced((Int32)pTimeout, false);
-            pChainBuffer = pImgChain.GetLastBufferSynced((Int32)pTimeout, true);
+            IntPtr pDummyBuffer = pImgChain.GetLastBufferSynced((Int32)nTimeout, false);
+            pChainBuffer = pImgChain.GetLastBufferSynced((Int32)nTimeout, true);
         }
         else
         {
