@@ -30,17 +30,17 @@ class GALDELIOFileGrabControl : IFileGrabControl, IDisposable {
     public virtual  uint LoadIntervall {
         get {
             unsafe {
-                uint nIssued;
+                uint nInterval;
                 
                 // If the native call throws, Unlock is skipped and the lock stays held, because
                 // there is no try/finally.
                 Lock();
 
-                nIssued = Module1.LPKFCGL_GetLoadIntervall(m_poGrabber);
+                nInterval = Module1.LPKFCGL_GetLoadIntervall(m_poGrabber);
                 
                 Unlock();
 
-                return nIssued;
+                return nInterval;
             }
         }
         set {
