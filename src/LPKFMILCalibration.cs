@@ -79,8 +79,8 @@ internal class LPKFMILCalibration : IImgCalibration, IDisposable
                 // 480x640 image.
                 Int32 height = (bRotated) ? nGrabWidth : nGrabHeight;
                 Int32 width = (bRotated) ? nGrabHeight : nGrabWidth;
-                Int32 bytesPerPixel = (Int32)pImgChain.BytesPerPixel;
-                IImgAcquisition.EImgChainColorMode colorMode = (IImgAcquisition.EImgChainColorMode)pImgChain.ColorMode;
+                Int32 bytesPerPixel = pImgChain.BytesPerPixel;
+                IImgAcquisition.EImgChainColorMode colorMode = pImgChain.ColorMode;
                 tImage = GALDELIOCreateImage.CreateGALDELIOImage(width, height, (Int32)colorMode);
                 IntPtr pATmpBuffer = tImage.ImgBuffer;
                 // Copies width*height*bytesPerPixel bytes, e.g. 640*480*1 = 307200; the image
