@@ -82,10 +82,10 @@ internal class LPKFMILCalibration : IImgCalibration, IDisposable
                 Int32 bytesPerPixel = pImgChain.BytesPerPixel;
                 IImgAcquisition.EImgChainColorMode colorMode = pImgChain.ColorMode;
                 tImage = GALDELIOCreateImage.CreateGALDELIOImage(width, height, (Int32)colorMode);
-                IntPtr pATmpBuffer = tImage.ImgBuffer;
+                IntPtr pImgBuffer = tImage.ImgBuffer;
                 // Copies width*height*bytesPerPixel bytes, e.g. 640*480*1 = 307200; the image
                 // buffer must be at least this size for the colour mode.
-                Module1.memcpy(pATmpBuffer.ToPointer(), pBuffer.ToPointer(), (UInt32)(width * height * bytesPerPixel));
+                Module1.memcpy(pImgBuffer.ToPointer(), pBuffer.ToPointer(), (UInt32)(width * height * bytesPerPixel));
             }
         }
 
