@@ -95,7 +95,7 @@ internal class GALDELIOFramedropCounting : IFramedropCounting, IDisposable
     /// <summary>
     /// Disposing disposes the lock; ReleaseNative is empty, as the pointer stays with its creator.
     /// </summary>
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool pDisposing) { if (pDisposing) { DisposeManaged(); } else { ReleaseNative(); } }
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing) { if (bDisposing) { DisposeManaged(); } else { ReleaseNative(); } }
     void DisposeManaged() { m_lock.Dispose(); ReleaseNative(); }
     void ReleaseNative() { }
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }

@@ -28,7 +28,7 @@ internal class GALDELIOImgAcqMILHelper : IImgAcqMILHelper, IDisposable
     /// <summary>
     /// Disposal releases nothing; the native object stays owned elsewhere.
     /// </summary>
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool pDisposing) { if (pDisposing) { DisposeManaged(); } else { ReleaseNative(); } }
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing) { if (bDisposing) { DisposeManaged(); } else { ReleaseNative(); } }
     void DisposeManaged() { ReleaseNative(); }
     void ReleaseNative() { }
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }

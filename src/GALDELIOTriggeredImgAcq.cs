@@ -48,7 +48,7 @@ internal class GALDELIOTriggeredImgAcq : ITriggeredImgAcq, IDisposable
     /// <summary>
     /// Both dispose paths end in an empty ReleaseNative.
     /// </summary>
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool pDisposing) { if (pDisposing) { DisposeManaged(); } else { ReleaseNative(); } }
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing) { if (bDisposing) { DisposeManaged(); } else { ReleaseNative(); } }
     void DisposeManaged() { ReleaseNative(); }
     void ReleaseNative() { }
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }

@@ -216,7 +216,7 @@ internal class LPKFMILCalibration : IImgCalibration, IDisposable
 
     #region "Dispose"
     
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool pDisposing) { if (pDisposing) { DisposeManaged(); } else { ReleaseNative(); } }
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool bDisposing) { if (bDisposing) { DisposeManaged(); } else { ReleaseNative(); } }
     void DisposeManaged() { ReleaseNative(); }
     void ReleaseNative() { }
     public void Dispose() { Dispose(true); GC.SuppressFinalize(this); }
