@@ -13,10 +13,10 @@ using TalteVio;
     {
         #region constructor ... destructor
 
-        public GALDELIODefaultCalibration(IImgCalibration.DoCalibrationDelegate p, IParamSetMapGeneric<CImgChainParams> pParamSets)
+        public GALDELIODefaultCalibration(IImgCalibration.DoCalibrationDelegate pCalibDelegate, IParamSetMapGeneric<CImgChainParams> pParamSets)
         {
             m_lock = new GALDELIOImgChainSync();
-            m_pCalibDelegate = p;
+            m_pCalibDelegate = pCalibDelegate;
             // Identity calibration: scale 1, no shift, no rotation.
             m_calibData.fAngle = 0.0;
             m_calibData.fFactorX = 1.0;
