@@ -235,26 +235,22 @@ using TalteVio;
 		}
 		public virtual Int32  GetCalibID()
 		{
-            Int32 i32Ret = -1;
-            return i32Ret;
+            return -1;
 		}
 
 		public virtual Int32  AssociateCalib(Int32  idObj)
 		{
-            Int32 i32Ret = -1;
-            return i32Ret;
+            return -1;
 		}
 		public virtual Boolean  IsCalibrated()
 		{
             // Always reports calibrated, even when only the default identity values are set.
-            Boolean b = true;
-            return b;
+            return true;
 		}
 
 		public virtual IntPtr  GetExtCalibrater()
 		{
-            IntPtr p = new System.IntPtr(0);
-			return p;
+			return new System.IntPtr(0);
 		}
 
         #endregion public methods
