@@ -67,10 +67,10 @@ using IxtaNor;
             GALDELIOCamCtrlDlg poGALDELIODlg = null;
             FormCollection poApplFormsCollection;
             Object[] aInvokeParam;
-            OpenDlgDelegate OpenDlgDelegateI;
+            OpenDlgDelegate pOpenDelegate;
             ShowDlgDelegate pShowDelegate;
 
-            OpenDlgDelegateI = null;
+            pOpenDelegate = null;
             poGALDELIODlg = null;
             poApplFormsCollection = null;
             pShowDelegate = null;
@@ -82,18 +82,18 @@ using IxtaNor;
                 // opened on the parent's UI thread.
                 if ((poParent != null) && (poParent.InvokeRequired))
                 {
-                    OpenDlgDelegateI = new OpenDlgDelegate(OpenSettingsDlg);
+                    pOpenDelegate = new OpenDlgDelegate(OpenSettingsDlg);
                     aInvokeParam = new Object[1];
                     aInvokeParam[0] = ParentWindow;
-                    poParent.Invoke(OpenDlgDelegateI, aInvokeParam);
+                    poParent.Invoke(pOpenDelegate, aInvokeParam);
                     return;
                 }
                 else if (m_pDlg.InvokeRequired)
                 {
-                    OpenDlgDelegateI = new OpenDlgDelegate(OpenSettingsDlg);
+                    pOpenDelegate = new OpenDlgDelegate(OpenSettingsDlg);
                     aInvokeParam = new Object[1];
                     aInvokeParam[0] = ParentWindow;
-                    m_pDlg.Invoke(OpenDlgDelegateI, aInvokeParam);
+                    m_pDlg.Invoke(pOpenDelegate, aInvokeParam);
                     return;
                 }
                 else
