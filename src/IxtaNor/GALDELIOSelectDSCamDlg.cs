@@ -84,8 +84,7 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
                 this.comboBoxDSCamFriendlyNames.Items.Add(friendlyName);
                 // Ordinal equality on the name; if several cameras share a name, the last match
                 // wins.
-                int nCmp = string.Compare(friendlyName, actFriendlyName);
-                if (nCmp == 0) {
+                if (string.Compare(friendlyName, actFriendlyName) == 0) {
                     selectedIndex = i;
                 }
             }
