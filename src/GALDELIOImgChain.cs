@@ -130,10 +130,10 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
         // always cleared.
         if (this.m_pIFAnalogGrabberSettings != null)
         {
-            IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_pIFAnalogGrabberSettings as IDisposable;
+            IDisposable pDisposable = this.m_pIFAnalogGrabberSettings as IDisposable;
 
-            if (temp_LPKFHALWrapper_CSharp_dispose != null)
-                temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+            if (pDisposable != null)
+                pDisposable.Dispose();
         }
 
         this.m_pIFAnalogGrabberSettings = null;
@@ -141,10 +141,10 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
         if (this.m_pIFCamCtrlSettingsDlg != null)
         {
-            IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_pIFCamCtrlSettingsDlg as IDisposable;
+            IDisposable pDisposable = this.m_pIFCamCtrlSettingsDlg as IDisposable;
 
-            if (temp_LPKFHALWrapper_CSharp_dispose != null)
-                temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+            if (pDisposable != null)
+                pDisposable.Dispose();
         }
 
         this.m_pIFCamCtrlSettingsDlg = null;
@@ -152,69 +152,69 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
         if (this.m_pIFFileGrabControl != null)
         {
-            IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_pIFFileGrabControl as IDisposable;
+            IDisposable pDisposable = this.m_pIFFileGrabControl as IDisposable;
 
-            if (temp_LPKFHALWrapper_CSharp_dispose != null)
-                temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+            if (pDisposable != null)
+                pDisposable.Dispose();
         }
 
         this.m_pIFFileGrabControl = null;
 
         if (this.m_pImgAcqMILHelper != null)
         {
-            IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_pImgAcqMILHelper as IDisposable;
-            if (temp_LPKFHALWrapper_CSharp_dispose != null)
-                temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+            IDisposable pDisposable = this.m_pImgAcqMILHelper as IDisposable;
+            if (pDisposable != null)
+                pDisposable.Dispose();
         }
 
         this.m_pImgAcqMILHelper = null;
 
         if (this.m_pIFFramedropCounting != null)
         {
-            IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_pIFFramedropCounting as IDisposable;
+            IDisposable pDisposable = this.m_pIFFramedropCounting as IDisposable;
 
-            if (temp_LPKFHALWrapper_CSharp_dispose != null)
-                temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+            if (pDisposable != null)
+                pDisposable.Dispose();
         }
 
         this.m_pIFFramedropCounting = null;
 
         if (this.m_pTriggeredAcq != null)
         {
-            IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_pTriggeredAcq as IDisposable;
+            IDisposable pDisposable = this.m_pTriggeredAcq as IDisposable;
 
-            if (temp_LPKFHALWrapper_CSharp_dispose != null)
-                temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+            if (pDisposable != null)
+                pDisposable.Dispose();
         }
 
         this.m_pTriggeredAcq = null;
 
         if (this.m_pDSCamInfo != null)
         {
-            IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_pDSCamInfo as IDisposable;
+            IDisposable pDisposable = this.m_pDSCamInfo as IDisposable;
 
-            if (temp_LPKFHALWrapper_CSharp_dispose != null)
-                temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+            if (pDisposable != null)
+                pDisposable.Dispose();
         }
 
         this.m_pDSCamInfo = null;
 
         if (this.m_pROI != null)
         {
-            IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_pROI as IDisposable;
+            IDisposable pDisposable = this.m_pROI as IDisposable;
 
-            if (temp_LPKFHALWrapper_CSharp_dispose != null)
-                temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+            if (pDisposable != null)
+                pDisposable.Dispose();
         }
 
         this.m_pROI = null;
 
         if (this.m_pCalib != null)
         {
-            IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_pCalib as IDisposable;
+            IDisposable pDisposable = this.m_pCalib as IDisposable;
 
-            if (temp_LPKFHALWrapper_CSharp_dispose != null)
-                temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+            if (pDisposable != null)
+                pDisposable.Dispose();
         }
 
         this.m_pCalib = null;
@@ -2986,30 +2986,30 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
     private void InnerFinalize()
     {
-        IDisposable temp_LPKFHALWrapper_CSharp_dispose = this.m_lock;
+        IDisposable pDisposable = this.m_lock;
 
-        if (temp_LPKFHALWrapper_CSharp_dispose != null)
-            temp_LPKFHALWrapper_CSharp_dispose.Dispose();
+        if (pDisposable != null)
+            pDisposable.Dispose();
 
-        IDisposable temp_LPKFHALWrapper_CSharp_dispose1 = this.m_EALock as IDisposable;
+        IDisposable pDisposable1 = this.m_EALock as IDisposable;
 
-        if (temp_LPKFHALWrapper_CSharp_dispose1 != null)
-            temp_LPKFHALWrapper_CSharp_dispose1.Dispose();
+        if (pDisposable1 != null)
+            pDisposable1.Dispose();
 
-        IDisposable temp_LPKFHALWrapper_CSharp_dispose2 = this.m_oSnapNWaitThread;
+        IDisposable pDisposable2 = this.m_oSnapNWaitThread;
 
-        if (temp_LPKFHALWrapper_CSharp_dispose2 != null)
-            temp_LPKFHALWrapper_CSharp_dispose2.Dispose();
+        if (pDisposable2 != null)
+            pDisposable2.Dispose();
 
-        IDisposable temp_LPKFHALWrapper_CSharp_dispose3 = this.m_oSingleSnapWaitThread;
+        IDisposable pDisposable3 = this.m_oSingleSnapWaitThread;
 
-        if (temp_LPKFHALWrapper_CSharp_dispose3 != null)
-            temp_LPKFHALWrapper_CSharp_dispose3.Dispose();
+        if (pDisposable3 != null)
+            pDisposable3.Dispose();
 
-        IDisposable temp_LPKFHALWrapper_CSharp_dispose4 = this.m_oContSnapFrameReadyThread;
+        IDisposable pDisposable4 = this.m_oContSnapFrameReadyThread;
 
-        if (temp_LPKFHALWrapper_CSharp_dispose4 != null)
-            temp_LPKFHALWrapper_CSharp_dispose4.Dispose();
+        if (pDisposable4 != null)
+            pDisposable4.Dispose();
 
         this.FreeIFImpls();
     }
