@@ -166,7 +166,7 @@ using TalteVio;
         }
 
 
-        protected virtual void raise_OnCalibrationChanged(ref  TCalibData value0)
+        protected virtual void raise_OnCalibrationChanged(ref  TCalibData tData)
         {
 			IImgCalibration.CalibrationChanged handler;
 				
@@ -174,7 +174,7 @@ using TalteVio;
 			// Copies the delegate into a local first, so an unsubscribe on another thread cannot
 			// null it between the check and the call.
 			handler = OnCalibrationChangedEvent;
-            if (handler != null) handler(ref value0);
+            if (handler != null) handler(ref tData);
         }
 
         /// <summary>

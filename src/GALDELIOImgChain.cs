@@ -771,17 +771,16 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     /// <summary>
     /// 
     /// </summary>
-    /// <param name="value0">mandatory-parameter 'IErrContPointer' from C++-Interface</param>
-    protected virtual void raise_OnInitReady(IErrorContainer value0)
+    /// <param name="pErrCont">mandatory-parameter 'IErrContPointer' from C++-Interface</param>
+    protected virtual void raise_OnInitReady(IErrorContainer pErrCont)
     {
-        IImagingInitPlugin.InitReadyDelegate tmp;
+        IImagingInitPlugin.InitReadyDelegate pHandler;
 
-        tmp = _OnInitReady_event;
+        pHandler = _OnInitReady_event;
 
-        if (tmp != null)
-            tmp(
-                //	'value0' is <value0>
-                value0);
+        if (pHandler != null)
+            pHandler(
+                pErrCont);
     }
 
     private IImagingInitPlugin.InitReadyDelegate _OnInitReady_event;
@@ -971,12 +970,12 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
 
     protected virtual void raise_OnReadyForEventRegistration()
     {
-        IImagingInitPluginExt.ReadyForEventRegistration tmp;
+        IImagingInitPluginExt.ReadyForEventRegistration pHandler;
 
-        tmp = _OnReadyForEventRegistration_event;
+        pHandler = _OnReadyForEventRegistration_event;
 
-        if (tmp != null)
-            tmp();
+        if (pHandler != null)
+            pHandler();
     }
 
     private IImagingInitPluginExt.ReadyForEventRegistration _OnReadyForEventRegistration_event;
@@ -1137,17 +1136,16 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     /// <summary>
     /// ErrorHandling-Callback
     /// </summary>
-    /// <param name="value0">mandatory-parameter 'PErrCont' from C++-Interface</param>
-    protected virtual void raise_OnImgChainError(IErrorContainer value0)
+    /// <param name="pErrCont">mandatory-parameter 'PErrCont' from C++-Interface</param>
+    protected virtual void raise_OnImgChainError(IErrorContainer pErrCont)
     {
-        Error tmp;
+        Error pHandler;
 
-        tmp = _OnImgChainError_event;
+        pHandler = _OnImgChainError_event;
 
-        if (tmp != null)
-            tmp(
-                //	'value0' is <value0>
-                value0);
+        if (pHandler != null)
+            pHandler(
+                pErrCont);
     }
 
     private Error _OnImgChainError_event;
@@ -2368,10 +2366,10 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     protected virtual void raise_OnSnapNAndIntegrateReady(IntPtr pImg, int nWidth, int nHeight, int nBytesPerPixel,
                                                           IImgAcquisition.EImgChainColorMode eColorMode, IErrorContainer pErrCont)
     {
-        IImgAcquisition.SnapReady tmp = _OnSnapNAndIntegrateReady_event;
+        IImgAcquisition.SnapReady pHandler = _OnSnapNAndIntegrateReady_event;
 
-        if (tmp != null)
-            tmp(pImg, nWidth, nHeight, nBytesPerPixel, eColorMode, pErrCont);
+        if (pHandler != null)
+            pHandler(pImg, nWidth, nHeight, nBytesPerPixel, eColorMode, pErrCont);
     }
 
 
@@ -2453,11 +2451,11 @@ public unsafe partial class GALDELIOImgChain : IImgChain,
     /// <summary>
     /// Raised, when ContinousAcqFrameReady detects missed frames
     /// </summary>
-    /// <param name="NewValue">mandatory-parameter 'pNewValue' from C++-Interface</param>
-    public virtual void raise_OnContinousAcqFrameReadyMissedFrames(int NewValue)
+    /// <param name="nMissedFrames">mandatory-parameter 'pNewValue' from C++-Interface</param>
+    public virtual void raise_OnContinousAcqFrameReadyMissedFrames(int nMissedFrames)
     {
         if (m_pContinousAcqFrameReadyMissedFramesDelegate != null)
-            m_pContinousAcqFrameReadyMissedFramesDelegate(NewValue);
+            m_pContinousAcqFrameReadyMissedFramesDelegate(nMissedFrames);
     }
 
 

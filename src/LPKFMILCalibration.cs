@@ -104,12 +104,12 @@ internal class LPKFMILCalibration : IImgCalibration, IDisposable
 
     public virtual event IImgCalibration.CalibrationChanged OnCalibrationChanged;
 
-    protected virtual void raise_OnCalibrationChanged(ref TCalibData value0)
+    protected virtual void raise_OnCalibrationChanged(ref TCalibData tData)
     {
         IImgCalibration.CalibrationChanged handler = OnCalibrationChanged;
         if (handler != null)
         {
-            handler(ref value0);
+            handler(ref tData);
         }
     }
 
