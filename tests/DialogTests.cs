@@ -154,7 +154,7 @@ public class DialogTests
             Assert.Equal("No camera selected", pDlg.labelCamSelected.Text);
 
             pCameras.SelectedIndex = 1;
-            Find<Button>(pDlg, "buttonDeSelect").PerformClick();
+            Find<Button>(pDlg, "buttonSelect").PerformClick();
             Assert.True(pInfo.IsCamSelected());
             Assert.Equal("USB Video Device #2", pInfo.ActFriendlyName);
             pDlg.Hide();
@@ -163,7 +163,7 @@ public class DialogTests
             pOtherInfo.OpenCamSelectDlg(m_pHost);
             GALDELIOSelectDSCamDlg pOtherDlg = TestChain.Field<GALDELIOSelectDSCamDlg>(pOtherInfo, "m_pDlg");
             Find<ComboBox>(pOtherDlg, "comboBoxDSCamFriendlyNames").SelectedIndex = 1;
-            Find<Button>(pOtherDlg, "buttonDeSelect").PerformClick();
+            Find<Button>(pOtherDlg, "buttonSelect").PerformClick();
             Assert.Equal("USB Video Device #1", pOtherInfo.ActFriendlyName);
             Assert.True(tOther.Reported(IImgChainErrors.CAMCTRL_ERROR_ACCESS));
             pOtherDlg.Hide();

@@ -25,8 +25,8 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
     private CProComboBox comboBoxDSCamFriendlyNames;
     private CProLabel labelSelectCam;
     public CProLabel labelCamSelected;
-    private CProButton buttonDeSelect;
     private CProButton buttonSelect;
+    private CProButton buttonDeSelect;
     private CProGroupBox groupBoxDSCamSelection;
     private CProButton buttonClose;
     private System.ComponentModel.Container components;
@@ -163,8 +163,8 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
             this.comboBoxDSCamFriendlyNames = new CProComboBox();
             this.labelSelectCam = new CProLabel();
             this.labelCamSelected = new CProLabel();
-            this.buttonDeSelect = new CProButton();
             this.buttonSelect = new CProButton();
+            this.buttonDeSelect = new CProButton();
             this.groupBoxDSCamSelection = new CProGroupBox();
             this.buttonClose = new CProButton();
             myBaseMainPanel.SuspendLayout();
@@ -196,32 +196,9 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
             this.comboBoxDSCamFriendlyNames.VisualTheme = GALDELIO.Core.UI.Common.CoreResources.StyleTheme.Flat;
 
             // 
-            // buttonDeSelect
-            // 
-            this.buttonDeSelect.AutoSize = true;
-            this.buttonDeSelect.BackColor = System.Drawing.Color.Transparent;
-            this.buttonDeSelect.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
-            this.buttonDeSelect.FillColor = System.Drawing.Color.White;
-            this.buttonDeSelect.Font = new System.Drawing.Font("Tahoma", 9F);
-            this.buttonDeSelect.ForeColor = System.Drawing.Color.Black;
-            this.buttonDeSelect.GradientBottom = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(165)))), ((int)(((byte)(165)))));
-            this.buttonDeSelect.GradientTop = System.Drawing.Color.FromArgb(((int)(((byte)(222)))), ((int)(((byte)(222)))), ((int)(((byte)(222)))));
-            this.buttonDeSelect.Location = new System.Drawing.Point(3, 33);
-            this.buttonDeSelect.Name = "buttonDeSelect";
-            this.buttonDeSelect.Padding = new System.Windows.Forms.Padding(1);
-            this.buttonDeSelect.PrimaryButton = false;
-            this.buttonDeSelect.Size = new System.Drawing.Size(120, 29);
-            this.buttonDeSelect.SizePolicy = GALDELIO.Core.UI.Common.CoreResources.Controls.CProButtonStdWidth.ProButtonStdWidth120Pixel;
-            this.buttonDeSelect.TabIndex = 6;
-            this.buttonDeSelect.Text = "BTN_SELECT";
-            this.buttonDeSelect.theTextRendering = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
-            this.buttonDeSelect.UseVisualStyleBackColor = false;
-            this.buttonDeSelect.VisualTheme = GALDELIO.Core.UI.Common.CoreResources.StyleTheme.Flat;
-            this.buttonDeSelect.Click += new System.EventHandler(this.buttonSelect_Click);
-
-            // 
             // buttonSelect
             // 
+            this.buttonSelect.AutoSize = true;
             this.buttonSelect.BackColor = System.Drawing.Color.Transparent;
             this.buttonSelect.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
             this.buttonSelect.FillColor = System.Drawing.Color.White;
@@ -229,18 +206,41 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
             this.buttonSelect.ForeColor = System.Drawing.Color.Black;
             this.buttonSelect.GradientBottom = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(165)))), ((int)(((byte)(165)))));
             this.buttonSelect.GradientTop = System.Drawing.Color.FromArgb(((int)(((byte)(222)))), ((int)(((byte)(222)))), ((int)(((byte)(222)))));
-            this.buttonSelect.Location = new System.Drawing.Point(129, 33);
+            this.buttonSelect.Location = new System.Drawing.Point(3, 33);
             this.buttonSelect.Name = "buttonSelect";
             this.buttonSelect.Padding = new System.Windows.Forms.Padding(1);
             this.buttonSelect.PrimaryButton = false;
             this.buttonSelect.Size = new System.Drawing.Size(120, 29);
             this.buttonSelect.SizePolicy = GALDELIO.Core.UI.Common.CoreResources.Controls.CProButtonStdWidth.ProButtonStdWidth120Pixel;
-            this.buttonSelect.TabIndex = 7;
-            this.buttonSelect.Text = "BTN_UNSELECT";
+            this.buttonSelect.TabIndex = 6;
+            this.buttonSelect.Text = "BTN_SELECT";
             this.buttonSelect.theTextRendering = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
             this.buttonSelect.UseVisualStyleBackColor = false;
             this.buttonSelect.VisualTheme = GALDELIO.Core.UI.Common.CoreResources.StyleTheme.Flat;
-            this.buttonSelect.Click += new System.EventHandler(this.buttonDeSelect_Click);
+            this.buttonSelect.Click += new System.EventHandler(this.buttonSelect_Click);
+
+            // 
+            // buttonDeSelect
+            // 
+            this.buttonDeSelect.BackColor = System.Drawing.Color.Transparent;
+            this.buttonDeSelect.DisableForeColor = System.Drawing.Color.FromArgb(((int)(((byte)(204)))), ((int)(((byte)(204)))), ((int)(((byte)(204)))));
+            this.buttonDeSelect.FillColor = System.Drawing.Color.White;
+            this.buttonDeSelect.Font = new System.Drawing.Font("Tahoma", 9F);
+            this.buttonDeSelect.ForeColor = System.Drawing.Color.Black;
+            this.buttonDeSelect.GradientBottom = System.Drawing.Color.FromArgb(((int)(((byte)(165)))), ((int)(((byte)(165)))), ((int)(((byte)(165)))));
+            this.buttonDeSelect.GradientTop = System.Drawing.Color.FromArgb(((int)(((byte)(222)))), ((int)(((byte)(222)))), ((int)(((byte)(222)))));
+            this.buttonDeSelect.Location = new System.Drawing.Point(129, 33);
+            this.buttonDeSelect.Name = "buttonDeSelect";
+            this.buttonDeSelect.Padding = new System.Windows.Forms.Padding(1);
+            this.buttonDeSelect.PrimaryButton = false;
+            this.buttonDeSelect.Size = new System.Drawing.Size(120, 29);
+            this.buttonDeSelect.SizePolicy = GALDELIO.Core.UI.Common.CoreResources.Controls.CProButtonStdWidth.ProButtonStdWidth120Pixel;
+            this.buttonDeSelect.TabIndex = 7;
+            this.buttonDeSelect.Text = "BTN_UNSELECT";
+            this.buttonDeSelect.theTextRendering = System.Drawing.Text.TextRenderingHint.ClearTypeGridFit;
+            this.buttonDeSelect.UseVisualStyleBackColor = false;
+            this.buttonDeSelect.VisualTheme = GALDELIO.Core.UI.Common.CoreResources.StyleTheme.Flat;
+            this.buttonDeSelect.Click += new System.EventHandler(this.buttonDeSelect_Click);
 
             this.groupBoxDSCamSelection.Controls.Add(this.tableLayoutPanel1);
             // 
@@ -262,8 +262,8 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle());
             this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
             this.tableLayoutPanel1.Controls.Add(this.labelSelectCam, 0, 1);
-            this.tableLayoutPanel1.Controls.Add(this.buttonDeSelect, 0, 0);
-            this.tableLayoutPanel1.Controls.Add(this.buttonSelect, 1, 0);
+            this.tableLayoutPanel1.Controls.Add(this.buttonSelect, 0, 0);
+            this.tableLayoutPanel1.Controls.Add(this.buttonDeSelect, 1, 0);
             this.tableLayoutPanel1.Controls.Add(this.comboBoxDSCamFriendlyNames, 2, 0);
             this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
             this.tableLayoutPanel1.Location = new System.Drawing.Point(3, 19);
