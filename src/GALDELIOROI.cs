@@ -4,7 +4,7 @@ using LPKFIPBase;
 
 /// <summary>
 /// Gives the ROI and the full image size of a native grabber it does not own; every native call
-/// runs between Lock and Unlock of its own chain sync object.
+/// runs between Lock and Unlock of the chain sync lock, which all chains share.
 /// </summary>
 internal class GALDELIOROI : IROI, IDisposable
 {

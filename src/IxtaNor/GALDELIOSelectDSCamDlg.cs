@@ -82,7 +82,7 @@ public class GALDELIOSelectDSCamDlg : CProBaseForm {
                 string friendlyName = string.Copy(m_pDSInfo.get_FriendlyName(i));
                 
                 this.comboBoxDSCamFriendlyNames.Items.Add(friendlyName);
-                // Ordinal equality on the name; if several cameras share a name, the last match
+                // Culture-sensitive equality on the name; if several cameras share a name, the last match
                 // wins.
                 if (string.Compare(friendlyName, actFriendlyName) == 0) {
                     selectedIndex = i;
