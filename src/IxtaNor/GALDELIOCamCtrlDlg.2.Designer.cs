@@ -282,8 +282,7 @@ namespace IxtaNor
         {
             if (this.m_bUpdateCamParams)
             {
-                decimal num = this.m_numUpDownAperture.Value;
-                this.m_pImgChain.SetAperture(decimal.ToDouble(num));
+                this.m_pImgChain.SetAperture(decimal.ToDouble(this.m_numUpDownAperture.Value));
             }
         }
 
@@ -291,8 +290,7 @@ namespace IxtaNor
         {
             if (this.m_bUpdateCamParams)
             {
-                decimal num = this.m_numUpDownLighting.Value;
-                this.m_pImgChain.raise_SetLightingRequest(decimal.ToDouble(num));
+                this.m_pImgChain.raise_SetLightingRequest(decimal.ToDouble(this.m_numUpDownLighting.Value));
             }
         }
 
@@ -300,8 +298,7 @@ namespace IxtaNor
         {
             if (this.m_bUpdateCamParams)
             {
-                decimal num = this.m_numUpDownDigitalGain.Value;
-                this.m_pImgChain.SetDigitalGain(decimal.ToInt32(num));
+                this.m_pImgChain.SetDigitalGain(decimal.ToInt32(this.m_numUpDownDigitalGain.Value));
             }
         }
 
@@ -309,12 +306,12 @@ namespace IxtaNor
         {
             if (this.m_bUpdateCamParams)
             {
-                LPKFIPBase.IPRGB irgb;
-                irgb = new LPKFIPBase.IPRGB();
-                irgb.red = decimal.ToInt32(this.m_numUpDownGainRed.Value);
-                irgb.green = decimal.ToInt32(this.m_numUpDownGainGreen.Value);
-                irgb.blue = decimal.ToInt32(this.m_numUpDownGainBlue.Value);
-                this.m_pImgChain.SetGainRGB(irgb);
+                LPKFIPBase.IPRGB oGain;
+                oGain = new LPKFIPBase.IPRGB();
+                oGain.red = decimal.ToInt32(this.m_numUpDownGainRed.Value);
+                oGain.green = decimal.ToInt32(this.m_numUpDownGainGreen.Value);
+                oGain.blue = decimal.ToInt32(this.m_numUpDownGainBlue.Value);
+                this.m_pImgChain.SetGainRGB(oGain);
             }
         }
 
@@ -507,7 +504,6 @@ namespace IxtaNor
             {
                 double result = 0f;
                 LPKFIPBase.TCalibData calibrationData;
-                double num = result;
                 if (double.TryParse(this.m_textBoxCalibAngle.Text, out result))
                 {
                     calibrationData = this.m_pImgCalib.CalibrationData;
@@ -528,7 +524,6 @@ namespace IxtaNor
             {
                 double result = 0f;
                 LPKFIPBase.TCalibData calibrationData;
-                double num = result;
                 if (double.TryParse(this.m_textBoxCalibX.Text, out result))
                 {
                     if (result >= 1E-09)
@@ -555,7 +550,6 @@ namespace IxtaNor
             {
                 double result = 0f;
                 LPKFIPBase.TCalibData calibrationData;
-                double num = result;
                 if (double.TryParse(this.m_textBoxCalibY.Text, out result))
                 {
                     if (result >= 1E-09)
