@@ -484,12 +484,11 @@ namespace IxtaNor
 		{
 			// If _InitConstr or InitializeComponent throws, the finally block disposes the partly
 			// built form before the exception propagates.
-			bool success = false;
+			bool bSuccess = false;
 
 			try
 			{
-				Form form = parent as Form;
-				Owner = form;
+				Owner = parent as Form;
 
 				_InitConstr(pImgChain, pAnalogGrabberSettings, pImgCalib, pParamSets);
 
@@ -501,11 +500,11 @@ namespace IxtaNor
 				// In array order, as in the other constructor: the index is the MirrorAndRotate value.
 				((ComboBox)m_comboBoxMirrorRotate).Items.AddRange(m_strMirrRot);
 
-				success = true;
+				bSuccess = true;
 			}
 			finally
 			{
-				if (success == false)
+				if (bSuccess == false)
 					base.Dispose(true);
 			}
 		}
@@ -514,7 +513,7 @@ namespace IxtaNor
 			LPKFIPBase.IImgChain pImgChain, LPKFIPBase.IAnalogGrabberSettings pAnalogGrabberSettings,
 				LPKFIPBase.IImgCalibration pImgCalib, TalteVio.IParamSetMapGeneric<LPKFIPBase.CImgChainParams> pParamSets)
 		{
-			bool success = false;
+			bool bSuccess = false;
 
 			try
 			{
@@ -539,11 +538,11 @@ namespace IxtaNor
                             m_strMirrRot[7]};
                 ((ComboBox)m_comboBoxMirrorRotate).Items.AddRange(aMirrRotItems);
 
-				success = true;
+				bSuccess = true;
 			}
 			finally
 			{
-				if (success == false)
+				if (bSuccess == false)
 					base.Dispose(true);
 			}
 		}
