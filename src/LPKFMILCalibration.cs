@@ -62,8 +62,6 @@ internal class LPKFMILCalibration : IImgCalibration, IDisposable
         
         if (pChainBuffer != IntPtr.Zero)
         {
-            IntPtr pBufferAdr = new IntPtr(0);
-            IntPtr pTmpBuffer = pBufferAdr;
             pBuffer = pChainBuffer;
             
             if (pBuffer != IntPtr.Zero)
